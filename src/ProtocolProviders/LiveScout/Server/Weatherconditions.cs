@@ -1,0 +1,42 @@
+using System;
+using System.Xml.Serialization;
+using Renlavan.SDK.Common.Utils;
+
+namespace Renlavan.SDK.ProtocolProviders.LiveScout.Server
+{
+	/// <remarks/>
+	[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+	[System.SerializableAttribute()]
+	[System.Diagnostics.DebuggerStepThroughAttribute()]
+	[System.ComponentModel.DesignerCategoryAttribute("code")]
+	[System.Xml.Serialization.XmlTypeAttribute()]
+	[System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
+	public partial class weatherconditions : ServerData {
+		
+		private weatherconditionsName nameField;
+		
+		private int idField;
+		
+		/// <remarks/>
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+        public weatherconditionsName name {
+			get {
+				return this.nameField;
+			}
+			set {
+				this.nameField = value;
+			}
+		}
+		
+		/// <remarks/>
+		[System.Xml.Serialization.XmlAttributeAttribute()]
+        public int id {
+			get {
+				return this.idField;
+			}
+			set {
+				this.idField = value;
+			}
+		}
+	}
+}

@@ -1,0 +1,35 @@
+namespace Renlavan.SDK.ProtocolProviders.LiveScout.Server
+{
+    [System.Serializable]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute()]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="", IsNullable=false)]
+    public class corners : ServerData {
+        
+        private int t2Field;
+        
+        private int t1Field;
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public int t2 {
+            get {
+                return this.t2Field;
+            }
+            set {
+                this.t2Field = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public int t1 {
+            get {
+                return this.t1Field;
+            }
+            set {
+                this.t1Field = value;
+            }
+        }
+    }
+}

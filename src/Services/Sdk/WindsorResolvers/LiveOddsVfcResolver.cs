@@ -1,0 +1,211 @@
+using System;
+using Castle.Facilities.Startable;
+using Castle.MicroKernel.Registration;
+using Castle.Windsor;
+using log4net;
+using Renlavan.SDK.Common;
+using Renlavan.SDK.Common.Interfaces;
+using Renlavan.SDK.FeedProviders.LiveOdds.Internal;
+using Renlavan.SDK.FeedProviders.LiveOdds.Outrights;
+using Renlavan.SDK.ProtocolProviders;
+using Renlavan.SDK.Services.SdkConfiguration;
+using Renlavan.SDK.Services.SdkLogger;
+
+namespace Renlavan.SDK.Services.Sdk.WindsorResolvers
+{
+    /// <summary>
+    /// Registers the outright-product parts under names made of the service name plus a postfix, so
+    /// several instances can share one container.
+    /// </summary>
+    internal class LiveOddsVfcResolver
+    {
+        private readonly IWindsorContainer m_container;
+        private readonly SdkConfigurationLiveOdds m_live_odds_config;
+        private readonly IProtocolProvider m_protocol_provider;
+        private readonly ISdkConfiguration m_sdk_config;
+        private readonly ISdkLogger m_sdk_logger;
+        /// <summary>
+        /// Set by RegisterIFeedDispatcher and reused for the recovery and live odds dispatcher
+        /// names, so all three are one object.
+        /// </summary>
+        private LiveOddsWithOutrightsDispatcher m_feed_dispatcher;
+
+        private static readonly ILog g_log = CommonLoggerManager.GetLogger(typeof(LiveOddsVfcResolver));
+
+        private readonly ProtocolProviderType m_provider_type;
+
+        public LiveOddsVfcResolver(IWindsorContainer container, ProtocolProviderType provider_type, IProtocolProvider protocol_provider, ISdkConfiguration sdk_config, SdkConfigurationLiveOdds live_odds_config)
+        {
+            // Other arguments are not checked; a null protocol provider fails on SdkLogger below.
+            if (container == null) throw new ArgumentNullException("container");
+
+            m_container = container;
+            m_protocol_provider = protocol_provider;
+            m_sdk_logger = protocol_provider.SdkLogger;
+            m_live_odds_config = live_odds_config;
+            m_sdk_config = sdk_config;
+            m_provider_type = provider_type;
+        }
+
+        /// <summary>
+        /// Order matters: each step resolves names registered by earlier steps, and both dispatcher
+        /// aliases need the field set by RegisterIFeedDispatcher. Calling this twice with one
+        /// postfix registers duplicate names.
+        /// </summary>
+        public virtual void RegisterAll(string postfix)
+        {
+            RegisterITimeKeeper(postfix);
+            RegisterLiveOddsEntityFactory(postfix);
+            RegisterILiveOddsFeedMonitor(postfix);
+            RegisterILiveOddsRequestProducer(postfix);
+            RegisterIFeedDispatcher(postfix);
+            RegisterIFeedRecoveryDispatcher(postfix);
+            RegisterLiveOddsFeedDispatcher(postfix);
+            RegisterIErrorManager(postfix);
+            RegisterUserRequestManager(postfix);
+            RegisterLiveOddsFeedProvider(postfix);
+        }
+
+        protected virtual void RegisterIErrorManager(string postfix)
+        {
+            string service_name = "IErrorManager" + postfix;
+            g_log.Debug("Registering " + service_name);
+
+            // Resolves the recovery dispatcher and producer through their outright interfaces,
+            // matching how they are registered here.
+            IErrorManager ex_man = new ErrorManagerWithOutrights(
+                m_container.Resolve<ILiveOddsFeedMonitor>("ILiveOddsFeedMonitor" + postfix),
+                m_container.Resolve<IFeedWithOutrightsRecoveryDispatcher>("IFeedRecoveryDispatcher" + postfix),
+                m_container.Resolve<ILiveOddsWithOutrightsRequestProducer>("ILiveOddsRequestProducer" + postfix),
+                m_provider_type,
+                m_container.Resolve<ITimeKeeper>("ITimeKeeper" + postfix),
+                m_live_odds_config);
+
+            m_container.Register(Component.For<IErrorManager>().Named(service_name).Instance(ex_man));
+        }
+
+        protected virtual void RegisterIFeedDispatcher(string postfix)
+        {
+            string service_name = "IFeedDispatcher" + postfix;
+            g_log.Debug("Registering " + service_name);
+
+            // The entity factory is resolved as an outright fake bet stop factory under its entity
+            // factory name.
+            m_feed_dispatcher = new LiveOddsWithOutrightsDispatcher(
+                m_container.Resolve<ILiveOddsFeedMonitor>("ILiveOddsFeedMonitor" + postfix),
+                m_provider_type,
+                m_sdk_logger,
+                m_container.Resolve<IFakeBetStopFactoryWithOutrights>("LiveOddsEntityFactory" + postfix),
+                m_container.Resolve<ITimeKeeper>("ITimeKeeper" + postfix));
+
+            m_container.Register(Component.For<IFeedDispatcher>().Named(service_name).Instance(m_feed_dispatcher));
+        }
+
+        protected virtual void RegisterIFeedRecoveryDispatcher(string postfix)
+        {
+            string service_name = "IFeedRecoveryDispatcher" + postfix;
+            g_log.Debug("Registering " + service_name);
+
+            // Stays null when RegisterIFeedDispatcher has not run first.
+            m_container.Register(Component.For<IFeedWithOutrightsRecoveryDispatcher>().Named(service_name).Instance(m_feed_dispatcher));
+        }
+
+        protected virtual void RegisterILiveOddsFeedMonitor(string postfix)
+        {
+            string service_name = "ILiveOddsFeedMonitor" + postfix;
+            g_log.Debug("Registering " + service_name);
+
+            ILiveOddsFeedMonitor monitor = new LiveOddsFeedMonitor();
+
+            // The given instance is what the container hands out; the activator and singleton
+            // settings keep it single.
+            m_container.Register(Component.For<ILiveOddsFeedMonitor>().Named(service_name).Instance(monitor)
+                .Activator<NonPublicActivator>()
+                .LifestyleSingleton());
+        }
+
+        protected virtual void RegisterILiveOddsRequestProducer(string postfix)
+        {
+            string service_name = "ILiveOddsRequestProducer" + postfix;
+            g_log.Debug("Registering " + service_name);
+
+            ILiveOddsWithOutrightsRequestProducer producer = new VfcRequestProducer(
+                m_sdk_logger,
+                m_protocol_provider,
+                m_live_odds_config);
+
+            // Registered only as the outright producer interface; resolving it as the plain
+            // producer interface by this name is not set up here.
+            m_container.Register(Component.For<ILiveOddsWithOutrightsRequestProducer>().Named(service_name).Instance(producer));
+        }
+
+        protected virtual void RegisterITimeKeeper(string postfix)
+        {
+            string service_name = "ITimeKeeper" + postfix;
+            g_log.Debug("Registering " + service_name);
+
+            var time_keeper = new TimeKeeper(m_live_odds_config.TimeKeeperMaxSamples, m_live_odds_config.MaxServerTimestampAge);
+
+            m_container.Register(Component.For<ITimeKeeper>().Named(service_name).Instance(time_keeper));
+        }
+
+        protected virtual void RegisterLiveOddsEntityFactory(string postfix)
+        {
+            string service_name = "LiveOddsEntityFactory" + postfix;
+            g_log.Debug("Registering " + service_name);
+
+            // Resolves the time keeper without a name, not the one registered with this postfix.
+            var factory = new VfcEntityFactory(m_container.Resolve<ITimeKeeper>());
+
+            m_container.Register(Component.For<VfcEntityFactory>().Named(service_name).Instance(factory));
+        }
+
+        protected virtual void RegisterLiveOddsFeedDispatcher(string postfix)
+        {
+            string service_name = "LiveOddsFeedDispatcher" + postfix;
+            g_log.Debug("Registering " + service_name);
+            // Registered as the concrete dispatcher type, which the provider resolves by this
+            // name.
+            m_container.Register(Component.For<LiveOddsWithOutrightsDispatcher>().Named(service_name).Instance(m_feed_dispatcher));
+        }
+
+        protected virtual void RegisterLiveOddsFeedProvider(string postfix)
+        {
+            string service_name = "ILiveOdds" + postfix;
+            g_log.Debug("Registering " + service_name);
+
+            // Every named part resolved here must already be registered with the same postfix.
+            var live_odds = new LiveOddsFeedProviderVfc(
+                m_container.Resolve<IStartable>(),
+                m_protocol_provider,
+                m_container.Resolve<VfcEntityFactory>("LiveOddsEntityFactory" + postfix),
+                m_container.Resolve<ILiveOddsFeedMonitor>("ILiveOddsFeedMonitor" + postfix),
+                m_container.Resolve<LiveOddsWithOutrightsDispatcher>("LiveOddsFeedDispatcher" + postfix),
+                m_container.Resolve<ILiveOddsWithOutrightsRequestProducer>("ILiveOddsRequestProducer" + postfix),
+                m_container.Resolve<IErrorManager>("IErrorManager" + postfix),
+                m_container.Resolve<ITimeKeeper>("ITimeKeeper" + postfix),
+                m_sdk_logger);
+
+            // Registered as the outright interface under the ILiveOdds name.
+            m_container.Register(Component.For<ILiveOddsWithOutrights>().Named(service_name).Instance(live_odds));
+            live_odds.RegisterMessageDispatcher(m_container.Resolve<IMessageDispatcher>());
+            // The error manager gets the same message dispatcher as the provider.
+            m_container.Resolve<IErrorManager>("IErrorManager" + postfix).RegisterMessageDispatcher(m_container.Resolve<IMessageDispatcher>());
+        }
+
+        protected virtual void RegisterUserRequestManager(string postfix)
+        {
+            string service_name = "UserRequestManager" + postfix;
+            g_log.Debug("Registering " + service_name);
+
+            // The dispatcher is resolved by its live odds dispatcher name through the plain
+            // dispatcher interface, which the registration above uses the concrete type for.
+            var uman = new UserRequestManager(
+                m_container.Resolve<ILiveOddsWithOutrightsRequestProducer>("ILiveOddsRequestProducer" + postfix),
+                m_container.Resolve<ILiveOddsFeedMonitor>("ILiveOddsFeedMonitor" + postfix),
+                m_container.Resolve<ILiveOddsFeedDispatcher>("LiveOddsFeedDispatcher" + postfix));
+
+            m_container.Register(Component.For<UserRequestManager>().Named(service_name).Instance(uman));
+        }
+    }
+}
