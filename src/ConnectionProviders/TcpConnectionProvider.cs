@@ -819,14 +819,12 @@ namespace Renlavan.SDK.ConnectionProviders
             {
                 m_started = false;
             }
-            else
+            else if (m_worker != null)
             {
                 m_started = false;
                 // Interrupt breaks a Sleep or Wait. A thread stuck in a blocking socket read may
                 // not respond, so Abort is used after THREAD_WAIT_TIMEOUT.
                 m_worker.Interrupt();
-                // Abort may run while m_worker is null, for example after a second Stop or before
-                // any Start.
                 if (m_worker.Join(THREAD_WAIT_TIMEOUT) == false)
                 {
                     m_worker.Abort();

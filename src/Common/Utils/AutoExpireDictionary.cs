@@ -109,10 +109,8 @@ namespace Renlavan.SDK.Common.Utils
         {
             lock (m_dictionary)
             {
-                // This removes by key and value, so an existing entry with the same key but a
-                // different value stays in place. The Add below then leaves two entries for that
-                // key.
-                Remove(item);
+                // Removing by key makes this Add an overwrite too, so a key is never stored twice.
+                Remove(item.Key);
                 m_dictionary.Add(new TimedKey(item.Key), item.Value);
             }
         }

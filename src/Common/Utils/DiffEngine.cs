@@ -141,8 +141,8 @@ namespace Renlavan.SDK.Common.Utils
                 // The bool flag asks Replace to accept trailing letters after the search text.
                 if (diff_left.Success && diff_right.Success)
                 {
-                    // If both diff engines worked 
-                    yield return new Tuple<string, string, bool>(diff_left.Groups[1].Value, diff_right.Groups[1].Value, true);
+                    // If both diff engines worked (only the group of the alternative that matched is filled)
+                    yield return new Tuple<string, string, bool>(diff_left.Groups[1].Value + diff_left.Groups[2].Value, diff_right.Groups[1].Value, true);
                 }
                 else
                 {

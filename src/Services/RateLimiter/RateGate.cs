@@ -20,7 +20,7 @@ namespace Renlavan.SDK.Services.RateLimiter
             {
                 foreach (var item in source)
                 {
-                    gate.WaitToProceed(TimeSpan.Zero, 1);
+                    gate.WaitToProceed(1);
                     yield return item;
                 }
             }

@@ -378,8 +378,8 @@ namespace Renlavan.SDK.Services.RateLimiter
                 lock (m_lock)
                 {
                     // SignalTime is local time in .NET Framework while m_last_bucket_fill_time is
-                    // UTC, so the elapsed span includes the local UTC offset.
-                    TimeSpan time_since_last_fill = e.SignalTime - m_last_bucket_fill_time;
+                    // UTC, so it is converted to UTC first.
+                    TimeSpan time_since_last_fill = e.SignalTime.ToUniversalTime() - m_last_bucket_fill_time;
                     m_last_bucket_fill_time = DateTime.UtcNow;
                     // Example: 1.02 s since the last fill at 500 bytes per second gives
                     // Round(510.0) = 510 tokens.

@@ -221,7 +221,7 @@ namespace Renlavan.SDK.Services.SdkConfigurationManipulation
         private object GetInstanceOfType(ISdkConfiguration section, string key, Type t)
         {
             // The first lookup matches a property of the configuration whose type has exactly the
-            // declaring type's full name. The second lookup below falls back to a type-name prefix
+            // type (the class the setting was found on)'s full name. The second lookup below falls back to a type-name prefix
             // derived from the key.
             var instance = section.GetType().GetProperties(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)
                                   .Select(p => new { p, get = p.GetGetMethod(true) })
@@ -306,7 +306,7 @@ namespace Renlavan.SDK.Services.SdkConfigurationManipulation
                     return false;
                 }
 
-                object instance = GetInstanceOfType(m_config, key, item.PropertyInfo.DeclaringType);
+                object instance = GetInstanceOfType(m_config, key, item.PropertyInfo.ReflectedType);
                 if (instance != null)
                 {
                     setter.Invoke(instance, new object[] { new_value });

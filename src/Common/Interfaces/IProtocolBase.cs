@@ -1,0 +1,23 @@
+namespace Renlavan.SDK.Common.Interfaces
+{
+    /// <summary>
+    /// A message of a feed protocol
+    /// </summary>
+    public interface IProtocolBase
+    {
+    }
+
+    /// <summary>
+    /// A message the SDK sends to a feed server
+    /// </summary>
+    public interface IProtocolRequest
+    {
+    }
+
+    /// <summary>
+    /// A message a feed server sends to the SDK
+    /// </summary>
+    public interface IProtocolResponse
+    {
+    }
+}
