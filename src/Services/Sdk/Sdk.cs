@@ -1,0 +1,241 @@
+using System;
+using System.Collections.Generic;
+using Castle.MicroKernel.Registration;
+using Castle.Windsor;
+using log4net;
+using Renlavan.SDK.Common;
+using Renlavan.SDK.Common.Exceptions;
+using Renlavan.SDK.Common.Interfaces;
+using Renlavan.SDK.ReliableLog;
+using Renlavan.SDK.Services.PersistentStateBuffer;
+using Renlavan.SDK.Services.PriorityQueue;
+using Renlavan.SDK.Services.SdkConfiguration;
+using Renlavan.SDK.Services.SdkConfigurationManipulation;
+using Renlavan.SDK.Services.SdkLogger;
+
+namespace Renlavan.SDK.Services.Sdk
+{
+    /// <summary>
+    /// The entry point of the SDK: builds the configured feeds and the services they share, and starts and stops them
+    /// </summary>
+    public class Sdk : IStartable, IDisposable
+    {
+        private static readonly ILog g_log = CommonLoggerManager.GetLogger(typeof(Sdk));
+        private static readonly Sdk g_instance = new Sdk();
+
+        private readonly object m_lock = new object();
+        private WindsorContainer m_container;
+        private ISdkConfiguration m_config;
+        private ISdkLogger m_sdk_logger;
+        private QueueSupervisor m_queue_supervisor;
+        private IMessageDispatcher m_message_dispatcher;
+        private IPersistentStateBuffer m_persistent_state;
+        private HttpRequester m_http_requester;
+        private readonly List<IFeedDispatcher> m_feed_dispatchers = new List<IFeedDispatcher>();
+        private readonly List<IConnectionProvider> m_connection_providers = new List<IConnectionProvider>();
+        private bool m_is_initialized;
+        private bool m_is_started;
+
+        private Sdk()
+        {
+        }
+
+        /// <summary>
+        /// Gets the one SDK of the process
+        /// </summary>
+        public static Sdk Instance
+        {
+            get { return g_instance; }
+        }
+
+        /// <summary>
+        /// Gets the configuration the SDK was initialized with
+        /// </summary>
+        /// <exception cref="NotInitializedException">The SDK is not initialized</exception>
+        public ISdkConfiguration Configuration
+        {
+            get
+            {
+                CheckInitialized();
+                return m_config;
+            }
+        }
+
+        /// <summary>
+        /// Gets a value indicating whether the SDK is initialized
+        /// </summary>
+        public bool IsInitialized
+        {
+            get { return m_is_initialized; }
+        }
+
+        /// <summary>
+        /// Gets a value indicating whether the SDK is started
+        /// </summary>
+        public bool IsStarted
+        {
+            get { return m_is_started; }
+        }
+
+        /// <summary>
+        /// Initializes the SDK from the application configuration's <c>Sdk</c> section
+        /// </summary>
+        public void Initialize()
+        {
+            Initialize(null);
+        }
+
+        /// <summary>
+        /// Initializes the SDK
+        /// </summary>
+        /// <param name="config_factory">Builds the configuration (null: the application configuration's <c>Sdk</c> section)</param>
+        /// <param name="dead_letter_queue">Receives the entities the client failed to process (null: they are dropped)</param>
+        /// <param name="client_state">The client's store of the SDK's state (null: none)</param>
+        /// <param name="log_interceptor">Receives every SDK log line (null: none)</param>
+        /// <exception cref="InitException">The SDK is already initialized</exception>
+        public void Initialize(IConfigFactory config_factory, IDeadLetterQueue dead_letter_queue = null, IClientPersistentState client_state = null, ILogInterceptor log_interceptor = null)
+        {
+            lock (m_lock)
+            {
+                if (m_is_initialized)
+                {
+                    throw new InitException("The SDK is already initialized");
+                }
+                Logging.Init(log_interceptor);
+                m_config = (config_factory ?? AppConfigFactory.FromSection()).BuildConfig();
+                bool safe_mode = m_config.Common.SafeMode;
+                g_log.InfoFormat("Initializing SDK {0}{1}", Common.Utils.CommonUtils.GetVersion(GetType()), safe_mode ? " in safe mode" : string.Empty);
+
+                m_container = new WindsorContainer();
+                m_container.Register(Component.For<IStartable>().Instance(this));
+                m_container.Register(Component.For<ISdkConfiguration>().Instance(m_config));
+
+                if (safe_mode || !m_config.Common.Logging)
+                {
+                    m_sdk_logger = new SafeSdkLogger();
+                }
+                else
+                {
+                    m_sdk_logger = new SdkLogger.SdkLogger(m_config, new LoggerData { LoggingFeedName = "Sdk" }, log_interceptor);
+                }
+                dead_letter_queue = dead_letter_queue ?? new DummyDeadLetterQueue();
+
+                m_queue_supervisor = new QueueSupervisor();
+                if (safe_mode)
+                {
+                    m_message_dispatcher = new MessageDispatcher.SafeMessageDispatcher(m_config, new SafePriorityQueue());
+                    m_persistent_state = new SafePersistentStateBuffer();
+                }
+                else
+                {
+                    var queues = new List<ILimitedPriorityQueue>();
+                    for (int i = 0; i < m_config.MessageDispatcher.NumDispatchers; i++)
+                    {
+                        var queue = new LimitedPriorityQueue(m_sdk_logger, m_config);
+                        queue.OnLimits += m_queue_supervisor.LimitReachedHandler;
+                        queues.Add(queue);
+                    }
+                    m_message_dispatcher = new MessageDispatcher.MessageDispatcher(m_config, dead_letter_queue, m_sdk_logger, queues);
+                    m_persistent_state = new PersistentStateBuffer.PersistentStateBuffer(client_state ?? new DummyPersistentState(), m_config, m_sdk_logger);
+                }
+                m_container.Register(Component.For<IMessageDispatcher>().Instance(m_message_dispatcher));
+                m_container.Register(Component.For<IPersistentStateBuffer>().Instance(m_persistent_state));
+
+                if (m_config.Dynamic.IsInitialized)
+                {
+                    m_http_requester = new HttpRequester(m_sdk_logger, m_config, true);
+                    m_http_requester.GetNewConfig();
+                }
+
+                if (m_feed_dispatchers.Count > 0)
+                {
+                    m_message_dispatcher.RegisterFeedDispatchers(m_feed_dispatchers);
+                }
+                m_queue_supervisor.RegisterConnectionProviders(m_connection_providers);
+                m_is_initialized = true;
+            }
+        }
+
+        /// <summary>
+        /// Starts the SDK's services; a repeated call does nothing
+        /// </summary>
+        /// <exception cref="NotInitializedException">The SDK is not initialized</exception>
+        public void Start()
+        {
+            lock (m_lock)
+            {
+                CheckInitialized();
+                if (m_is_started)
+                {
+                    return;
+                }
+                g_log.Info("Starting SDK");
+                ((IStartable)m_persistent_state).Start();
+                ((IStartable)m_message_dispatcher).Start();
+                if (m_http_requester != null)
+                {
+                    m_http_requester.Start();
+                }
+                m_is_started = true;
+            }
+        }
+
+        /// <summary>
+        /// Stops the SDK's services; a call on a stopped SDK does nothing
+        /// </summary>
+        /// <exception cref="NotInitializedException">The SDK is not initialized</exception>
+        public void Stop()
+        {
+            lock (m_lock)
+            {
+                CheckInitialized();
+                if (!m_is_started)
+                {
+                    return;
+                }
+                g_log.Info("Stopping SDK");
+                if (m_http_requester != null)
+                {
+                    m_http_requester.Stop();
+                }
+                ((IStartable)m_message_dispatcher).Stop();
+                var buffer = m_persistent_state as PersistentStateBuffer.PersistentStateBuffer;
+                if (buffer != null)
+                {
+                    buffer.Flush();
+                }
+                ((IStartable)m_persistent_state).Stop();
+                m_is_started = false;
+            }
+        }
+
+        /// <summary>
+        /// Stops the SDK and releases what it built; it can then be initialized again
+        /// </summary>
+        public void Dispose()
+        {
+            lock (m_lock)
+            {
+                if (!m_is_initialized)
+                {
+                    return;
+                }
+                Stop();
+                m_is_initialized = false;
+                m_container.Dispose();
+                m_container = null;
+                m_http_requester = null;
+                m_feed_dispatchers.Clear();
+                m_connection_providers.Clear();
+            }
+        }
+
+        private void CheckInitialized()
+        {
+            if (!m_is_initialized)
+            {
+                throw new NotInitializedException("The SDK is not initialized; call Initialize first");
+            }
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Xml;
+using Renlavan.SDK.Services.SdkConfiguration;
+
+namespace Renlavan.SDK.Tests
+{
+    /// <summary>
+    /// Builds the SDK configuration section from the XML of an &lt;Sdk&gt; element, as the configuration system does from a file
+    /// </summary>
+    public static class TestConfig
+    {
+        public static SdkConfigurationSection FromXml(string xml)
+        {
+            var section = (SdkConfigurationSection)Activator.CreateInstance(typeof(SdkConfigurationSection), true);
+            using (var reader = XmlReader.Create(new StringReader(xml)))
+            {
+                typeof(SdkConfigurationSection).GetMethod("DeserializeSection", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(section, new object[] { reader });
+            }
+            return section;
+        }
+    }
+}
