@@ -3,6 +3,8 @@
 // that the caller names and from the request. Each service is started by its own option:
 //   --settings PORT FILE      dynamic settings (HTTP GET, JSON list of {"Key","Value"} read from FILE)
 //   --oddscreator PORT FILE   OddsCreator SOAP 1.1 server (RPC/literal POST; FILE format in OddsCreatorService.cs)
+//   --liveodds PORT FILE      a LiveOdds-family feed server over plain TCP (LiveOddsService.cs)
+//   --liveodds-tls PORT FILE  the same over TLS with a self-signed certificate
 // Further options are added by the services below. It runs until its standard input closes.
 using System;
 using System.Collections.Generic;
@@ -27,6 +29,12 @@ namespace FeedServer
                         break;
                     case "--oddscreator":
                         services.Add(HttpService.Start(int.Parse(args[++i]), new OddsCreatorSoapService(args[++i]).Handle));
+                        break;
+                    case "--liveodds":
+                        services.Add(new LiveOddsService(int.Parse(args[++i]), args[++i], false));
+                        break;
+                    case "--liveodds-tls":
+                        services.Add(new LiveOddsService(int.Parse(args[++i]), args[++i], true));
                         break;
                     default:
                         Console.Error.WriteLine("unknown option " + args[i]);

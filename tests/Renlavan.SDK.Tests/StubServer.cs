@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
@@ -12,6 +13,7 @@ namespace Renlavan.SDK.Tests
     public sealed class StubServer : IDisposable
     {
         private readonly Process m_process;
+        private readonly BlockingCollection<string> m_lines = new BlockingCollection<string>();
 
         public StubServer(string args)
         {
@@ -23,9 +25,28 @@ namespace Renlavan.SDK.Tests
                 RedirectStandardInput = true,
                 RedirectStandardOutput = true,
             });
-            var line = m_process.StandardOutput.ReadLine();
-            if (line != "ready")
-                throw new InvalidOperationException("stand-in server did not start: " + line);
+            var output = m_process.StandardOutput;
+            new System.Threading.Thread(() =>
+            {
+                string printed;
+                while ((printed = output.ReadLine()) != null)
+                    m_lines.Add(printed);
+            }) { IsBackground = true }.Start();
+            if (WaitForLine(l => l == "ready") == null)
+                throw new InvalidOperationException("stand-in server did not start: " + args);
+        }
+
+        /// <summary>Waits for a line the server printed (such as "&lt;- " and a received message) that matches.</summary>
+        public string WaitForLine(Func<string, bool> match, int timeout_ms = 10000)
+        {
+            var deadline = DateTime.UtcNow.AddMilliseconds(timeout_ms);
+            string line;
+            while (m_lines.TryTake(out line, Math.Max(0, (int)(deadline - DateTime.UtcNow).TotalMilliseconds)))
+            {
+                if (match(line))
+                    return line;
+            }
+            return null;
         }
 
         /// <summary>A free TCP port on 127.0.0.1.</summary>
