@@ -14,6 +14,7 @@ namespace Renlavan.SDK.ProtocolProviders
     using Renlavan.SDK.Common.Interfaces;
     using Renlavan.SDK.Common.Utils;
     using Renlavan.SDK.Services.SdkLogger;
+    using SdkSchemaStrictness = Renlavan.SDK.Services.SdkConfiguration.SchemaValidationStrictness;
 
     #endregion
 

@@ -12,6 +12,10 @@ namespace Renlavan.SDK.Common.Interfaces
     /// </summary>
     public interface IProtocolRequest
     {
+        /// <summary>
+        /// Gets the kind of the message (such as its request type)
+        /// </summary>
+        string GetMessageType();
     }
 
     /// <summary>
@@ -19,5 +23,9 @@ namespace Renlavan.SDK.Common.Interfaces
     /// </summary>
     public interface IProtocolResponse
     {
+        /// <summary>
+        /// Gets the kind of the message (such as its status)
+        /// </summary>
+        string GetMessageType();
     }
 }
