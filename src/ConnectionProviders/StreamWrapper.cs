@@ -61,6 +61,12 @@ namespace Renlavan.SDK.ConnectionProviders
             }
             if (m_pending_read == null)
             {
+                // The wait below is the read timeout: the socket itself waits without end, since a
+                // timed-out socket read (which a TLS stream makes from its BeginRead) fails the stream
+                if (TcpClient != null)
+                {
+                    TcpClient.ReceiveTimeout = 0;
+                }
                 m_pending_buffer = new byte[count];
                 m_pending_read = Stream.BeginRead(m_pending_buffer, 0, count, null, null);
             }

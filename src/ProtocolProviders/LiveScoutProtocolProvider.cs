@@ -14,6 +14,7 @@ using Renlavan.SDK.Services.SdkLogger;
 using Renlavan.SDK.ProtocolProviders.LiveScout.Client;
 using ClientData = Renlavan.SDK.ProtocolProviders.LiveScout.Client.ClientData;
 using ServerData = Renlavan.SDK.ProtocolProviders.LiveScout.Server.ServerData;
+using SchemaStrictnessLevel = Renlavan.SDK.Services.SdkConfiguration.SchemaValidationStrictness;
 
 namespace Renlavan.SDK.ProtocolProviders
 {

@@ -1,5 +1,5 @@
 // Stand-in for the LiveOdds-family feed servers (plain LiveOdds, its variants, Vfc, Vhc and Vdr): a TCP
-// server on 127.0.0.1:PORT, plain or TLS with a self-signed certificate made at start. It reads the
+// server on 127.0.0.1:PORT, plain or TLS (TcpService.cs). It reads the
 // client's lines, writes each one to its standard output as "<- LINE", checks the login against its data,
 // sends alive messages for its events and pushes its scripted messages in order. Every message it sends is
 // one line of XML followed by an empty line, its root closed with </DalvemexLiveOdds>.
@@ -31,71 +31,14 @@ namespace FeedServer
     {
         public const string NS = "http://www.dalvemex.com/DalvemexLiveOdds";
 
-        private readonly TcpListener m_listener;
+        private readonly TcpService m_service;
         private readonly string m_file;
-        private readonly X509Certificate2 m_certificate;
         private readonly ConcurrentDictionary<string, int> m_msgnr = new ConcurrentDictionary<string, int>();
 
         public LiveOddsService(int port, string file, bool tls)
         {
             m_file = file;
-            m_certificate = tls ? MakeCertificate() : null;
-            m_listener = new TcpListener(IPAddress.Loopback, port);
-            m_listener.Start();
-            new Thread(Accept) { IsBackground = true }.Start();
-        }
-
-        /// <summary>A self-signed certificate for 127.0.0.1 (the SDK reaches it with Insecure="true").</summary>
-        public static X509Certificate2 MakeCertificate()
-        {
-            using (var rsa = RSA.Create(2048))
-            {
-                var request = new CertificateRequest("CN=127.0.0.1", rsa, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
-                using (var cert = request.CreateSelfSigned(DateTimeOffset.UtcNow.AddDays(-1), DateTimeOffset.UtcNow.AddDays(30)))
-                {
-                    return X509CertificateLoader.LoadPkcs12(cert.Export(X509ContentType.Pfx), null);
-                }
-            }
-        }
-
-        private void Accept()
-        {
-            while (true)
-            {
-                TcpClient client;
-                try
-                {
-                    client = m_listener.AcceptTcpClient();
-                }
-                catch (Exception)
-                {
-                    return;
-                }
-                new Thread(() => Serve(client)) { IsBackground = true }.Start();
-            }
-        }
-
-        private void Serve(TcpClient client)
-        {
-            try
-            {
-                using (client)
-                {
-                    Stream stream = client.GetStream();
-                    if (m_certificate != null)
-                    {
-                        var ssl = new SslStream(stream);
-                        ssl.AuthenticateAsServer(m_certificate);
-                        stream = ssl;
-                    }
-                    var session = new Session(this, stream, File.ReadAllLines(m_file));
-                    session.Run();
-                }
-            }
-            catch (Exception ex)
-            {
-                Console.Error.WriteLine("liveodds: " + ex.Message);
-            }
+            m_service = new TcpService(port, tls, stream => new Session(this, stream, File.ReadAllLines(m_file)).Run());
         }
 
         /// <summary>Builds a message: the root with its status and timestamp, the body's event elements numbered.</summary>
@@ -139,7 +82,7 @@ namespace FeedServer
 
         public void Dispose()
         {
-            m_listener.Stop();
+            m_service.Dispose();
         }
 
         private sealed class Session

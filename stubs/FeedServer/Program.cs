@@ -5,6 +5,7 @@
 //   --oddscreator PORT FILE   OddsCreator SOAP 1.1 server (RPC/literal POST; FILE format in OddsCreatorService.cs)
 //   --liveodds PORT FILE      a LiveOdds-family feed server over plain TCP (LiveOddsService.cs)
 //   --liveodds-tls PORT FILE  the same over TLS with a self-signed certificate
+//   --livescout PORT FILE     the LiveScout feed server over TLS (LiveScoutService.cs)
 // Further options are added by the services below. It runs until its standard input closes.
 using System;
 using System.Collections.Generic;
@@ -35,6 +36,9 @@ namespace FeedServer
                         break;
                     case "--liveodds-tls":
                         services.Add(new LiveOddsService(int.Parse(args[++i]), args[++i], true));
+                        break;
+                    case "--livescout":
+                        services.Add(new LiveScoutService(int.Parse(args[++i]), args[++i]));
                         break;
                     default:
                         Console.Error.WriteLine("unknown option " + args[i]);

@@ -75,7 +75,7 @@ namespace Renlavan.SDK.Common.Utils
         /// Tells whether a deserialized message holds attributes or elements its classes do not know
         /// (caught by members marked <see cref="XmlAnyAttributeAttribute"/> or <see cref="XmlAnyElementAttribute"/>)
         /// </summary>
-        public static bool CheckForAnyAttr(object obj)
+        public static bool CheckForAnyAttr(this object obj)
         {
             if (obj == null || obj is string || obj.GetType().IsPrimitive || obj.GetType().IsEnum)
             {
@@ -178,7 +178,7 @@ namespace Renlavan.SDK.Common.Utils
         /// <summary>
         /// Gets the plain text of a secure string
         /// </summary>
-        public static string SecureStringToString(SecureString value)
+        public static string SecureStringToString(this SecureString value)
         {
             IntPtr ptr = IntPtr.Zero;
             try

@@ -16,7 +16,10 @@ namespace Renlavan.SDK.Common.Utils
         private static readonly ConcurrentDictionary<Type, XmlSerializer> g_serializers = new ConcurrentDictionary<Type, XmlSerializer>();
         private static readonly XmlSerializerNamespaces g_no_namespaces = new XmlSerializerNamespaces(new[] { XmlQualifiedName.Empty });
 
-        private static XmlSerializer GetSerializer(Type type)
+        /// <summary>
+        /// Gets the (cached) serializer of a message class
+        /// </summary>
+        public static XmlSerializer GetXmlSerializerByType(this Type type)
         {
             return g_serializers.GetOrAdd(type, t => new XmlSerializer(t));
         }
@@ -28,19 +31,19 @@ namespace Renlavan.SDK.Common.Utils
         {
             using (var reader = new StringReader(xml))
             {
-                return (T)GetSerializer(typeof(T)).Deserialize(reader);
+                return (T)GetXmlSerializerByType(typeof(T)).Deserialize(reader);
             }
         }
 
         /// <summary>
         /// Writes a message as one line of XML, without declaration and namespace declarations
         /// </summary>
-        public static string ToXml(object msg)
+        public static string ToXml(this object msg)
         {
             var builder = new StringBuilder();
             using (var writer = XmlWriter.Create(builder, new XmlWriterSettings { OmitXmlDeclaration = true, Indent = false }))
             {
-                GetSerializer(msg.GetType()).Serialize(writer, msg, g_no_namespaces);
+                GetXmlSerializerByType(msg.GetType()).Serialize(writer, msg, g_no_namespaces);
             }
             return builder.ToString();
         }

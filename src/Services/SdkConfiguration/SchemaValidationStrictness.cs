@@ -14,6 +14,12 @@ namespace Renlavan.SDK.Services.SdkConfiguration
         /// <summary>Also refuse a message that fails</summary>
         FailFast = 3,
         /// <summary>Also refuse a message with attributes the classes do not know</summary>
-        CrossCheck = 4
+        CrossCheck = 4,
+        /// <summary>LiveScout: validate and log a failure</summary>
+        Reserved1 = JustValidate,
+        /// <summary>LiveScout: also refuse a message that fails</summary>
+        Reserved2 = FailFast,
+        /// <summary>LiveScout: also stop validating at the first error and refuse unknown attributes</summary>
+        Reserved3 = CrossCheck
     }
 }

@@ -10,6 +10,8 @@ using System;
 
 namespace Renlavan.SDK.Services.SdkConfigurationManipulation
 {
+    using SdkLogger = Renlavan.SDK.Services.SdkLogger.SdkLogger;
+
     /// <summary>Encapsulates creation of protocol providers and provides an interface between the provider specific configuration interface and the individual components.</summary>
     public sealed class ProviderFactory : IProviderFactory
     {
