@@ -1,26 +1,32 @@
 // Stand-in for the LiveOdds-family feed servers (plain LiveOdds, its variants, Vfc, Vhc and Vdr): a TCP
-// server on 127.0.0.1:PORT, plain or TLS (TcpService.cs). It reads the
-// client's lines, writes each one to its standard output as "<- LINE", checks the login against its data,
-// sends alive messages for its events and pushes its scripted messages in order. Every message it sends is
-// one line of XML followed by an empty line, its root closed with </DalvemexLiveOdds>.
+// server on 127.0.0.1:PORT, plain or TLS (TcpService.cs). It reads the client's lines, writes each one to
+// its standard output as "<- LINE", checks the login against its data, sends alive messages for its events,
+// plays its script and answers the requests from its data. Every message it sends is one line of XML
+// followed by an empty line, its root closed with </DalvemexLiveOdds>.
 // Data file (read at each connection), one entry a line, '#' starts a comment:
-//   bookmaker ID KEY          the bookmaker id and key a login must carry (loginok, else loginfailed)
-//   alive MS                  the pause between alive messages (default 2000)
-//   event XML                 an active event, e.g. <Match matchid="42" active="1" status="running"/>;
-//                             listed in every alive message
-//   push STATUS XML           a message pushed after the first alive: status STATUS, body XML
-// Every event element of a pushed message that has an attribute ending in "id" gets msgnr, the number of
-// messages sent for that event so far, rising by one each time; an alive message carries the current one.
+//   bookmaker ID KEY    the bookmaker id and key a login must carry (loginok, else loginfailed)
+//   alive MS            the pause between alive messages (default 2000)
+//   event XML           an active event, e.g. <Match matchid="42" active="1" status="live"/>: listed in
+//                       every alive message, and its state for a current request until a message is pushed
+//   meta XML            an event's meta data, e.g. <Match matchid="42" ...><MatchInfo>...<DateOfMatch>MS
+//                       </DateOfMatch></MatchInfo></Match>: answered to a meta request whose window holds it
+//   push STATUS XML     (script) a message with status STATUS and body XML
+//   wait MS             (script) a pause
+//   drop                (script) closes the connection, on the first connection of the server only
+// The script is played after the login and the first alive message. An event element of a pushed message
+// (one with an attribute ending in "id") gets msgnr, the number of messages pushed for that event, unless
+// it carries its own; alive messages carry the current one. Requests (BookmakerStatus type=...):
+//   meta                 the meta entries whose DateOfMatch lies in [metafrom, metato]
+//   current              replystart, the last pushed message of each requested event (else its event
+//                        line), replyend; all with replytype="current" and replynr = the requestnr
+//   error                the pushed messages of each requested event with msgfrom <= msgnr <= msgto
+//   scoreandcardsummary  the Score and Card elements of each requested event's pushed messages
+//   other types          only printed
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Security;
-using System.Net.Sockets;
-using System.Security.Cryptography;
-using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading;
 using System.Xml.Linq;
@@ -32,17 +38,25 @@ namespace FeedServer
         public const string NS = "http://www.dalvemex.com/DalvemexLiveOdds";
 
         private readonly TcpService m_service;
-        private readonly string m_file;
         private readonly ConcurrentDictionary<string, int> m_msgnr = new ConcurrentDictionary<string, int>();
+        private readonly ConcurrentDictionary<string, List<(int msgnr, string status, XElement element)>> m_history =
+            new ConcurrentDictionary<string, List<(int, string, XElement)>>();
+        private int m_dropped;
 
         public LiveOddsService(int port, string file, bool tls)
         {
-            m_file = file;
-            m_service = new TcpService(port, tls, stream => new Session(this, stream, File.ReadAllLines(m_file)).Run());
+            m_service = new TcpService(port, tls, stream => new Session(this, stream, File.ReadAllLines(file)).Run());
+        }
+
+        /// <summary>The key of an event element: its name and its id, or null when it has no id.</summary>
+        private static string Key(XElement element)
+        {
+            var id = element.Attributes().FirstOrDefault(a => a.Name.LocalName.EndsWith("id"));
+            return id == null ? null : element.Name.LocalName + id.Value;
         }
 
         /// <summary>Builds a message: the root with its status and timestamp, the body's event elements numbered.</summary>
-        public string Message(string status, string body, bool count = true, params (string name, string value)[] attributes)
+        private string Message(string status, IEnumerable<XElement> body, bool push, params (string name, object value)[] attributes)
         {
             var root = new XElement(XName.Get("DalvemexLiveOdds", NS),
                 new XAttribute("status", status),
@@ -51,13 +65,26 @@ namespace FeedServer
             {
                 root.SetAttributeValue(name, value);
             }
-            foreach (var element in Parse(body))
+            foreach (var source in body ?? Enumerable.Empty<XElement>())
             {
-                var id = element.Attributes().FirstOrDefault(a => a.Name.LocalName.EndsWith("id"));
-                if (id != null)
+                var element = new XElement(source);
+                var key = Key(element);
+                if (key != null)
                 {
-                    var key = element.Name.LocalName + id.Value;
-                    element.SetAttributeValue("msgnr", count ? m_msgnr.AddOrUpdate(key, 1, (k, n) => n + 1) : m_msgnr.GetOrAdd(key, 0));
+                    int msgnr;
+                    if (!push)
+                        msgnr = m_msgnr.GetOrAdd(key, 0);
+                    else if (element.Attribute("msgnr") != null)
+                        msgnr = m_msgnr[key] = (int)element.Attribute("msgnr");
+                    else
+                        msgnr = m_msgnr.AddOrUpdate(key, 1, (k, n) => n + 1);
+                    element.SetAttributeValue("msgnr", msgnr);
+                    if (push)
+                    {
+                        var history = m_history.GetOrAdd(key, k => new List<(int, string, XElement)>());
+                        lock (history)
+                            history.Add((msgnr, status, element));
+                    }
                 }
                 root.Add(element);
             }
@@ -70,14 +97,20 @@ namespace FeedServer
         }
 
         /// <summary>Parses XML elements written without namespace into the feed's namespace.</summary>
-        public static IEnumerable<XElement> Parse(string body)
+        private static List<XElement> Parse(string body)
         {
             if (string.IsNullOrWhiteSpace(body))
             {
-                return Enumerable.Empty<XElement>();
+                return new List<XElement>();
             }
-            var wrapper = XElement.Parse("<w xmlns=\"" + NS + "\">" + body + "</w>");
-            return wrapper.Elements().ToList();
+            return XElement.Parse("<w xmlns=\"" + NS + "\">" + body + "</w>").Elements().ToList();
+        }
+
+        private List<(int msgnr, string status, XElement element)> History(string key)
+        {
+            var history = m_history.GetOrAdd(key, k => new List<(int, string, XElement)>());
+            lock (history)
+                return history.ToList();
         }
 
         public void Dispose()
@@ -93,8 +126,9 @@ namespace FeedServer
             private readonly string m_bookmaker_id;
             private readonly string m_key;
             private readonly int m_alive_ms = 2000;
-            private readonly List<string> m_events = new List<string>();
-            private readonly List<(string status, string body)> m_pushes = new List<(string, string)>();
+            private readonly List<XElement> m_events = new List<XElement>();
+            private readonly List<XElement> m_meta = new List<XElement>();
+            private readonly List<string[]> m_script = new List<string[]>();
 
             public Session(LiveOddsService server, Stream stream, string[] data)
             {
@@ -113,10 +147,13 @@ namespace FeedServer
                             m_alive_ms = int.Parse(parts[1]);
                             break;
                         case "event":
-                            m_events.Add(line.Substring("event".Length).Trim());
+                            m_events.AddRange(Parse(line.Substring(parts[0].Length)));
                             break;
-                        case "push":
-                            m_pushes.Add((parts[1], parts.Length > 2 ? parts[2] : string.Empty));
+                        case "meta":
+                            m_meta.AddRange(Parse(line.Substring(parts[0].Length)));
+                            break;
+                        default:
+                            m_script.Add(parts);
                             break;
                     }
                 }
@@ -125,10 +162,10 @@ namespace FeedServer
             public void Run()
             {
                 var reader = new StreamReader(m_stream, Encoding.UTF8);
-                string line;
                 Timer alive = null;
                 try
                 {
+                    string line;
                     while ((line = reader.ReadLine()) != null)
                     {
                         if (line.Length == 0)
@@ -137,22 +174,23 @@ namespace FeedServer
                         }
                         Console.WriteLine("<- " + line);
                         var request = XElement.Parse(line);
-                        if (request.Name.LocalName != "BookmakerStatus" || (string)request.Attribute("type") != "login")
+                        var type = (string)request.Attribute("type");
+                        if (type == "login")
                         {
-                            continue;
+                            if ((string)request.Attribute("bookmakerid") != m_bookmaker_id || (string)request.Attribute("key") != m_key)
+                            {
+                                Send(m_server.Message("loginfailed", null, false));
+                                return;
+                            }
+                            Send(m_server.Message("loginok", null, false));
+                            SendAlive();
+                            alive = new Timer(_ => SendAlive(), null, m_alive_ms, m_alive_ms);
+                            new Thread(PlayScript) { IsBackground = true }.Start();
                         }
-                        if ((string)request.Attribute("bookmakerid") != m_bookmaker_id || (string)request.Attribute("key") != m_key)
+                        else
                         {
-                            Send(m_server.Message("loginfailed", null));
-                            return;
+                            Answer(type, request);
                         }
-                        Send(m_server.Message("loginok", null));
-                        SendAlive();
-                        foreach (var (status, body) in m_pushes)
-                        {
-                            Send(m_server.Message(status, body));
-                        }
-                        alive = new Timer(_ => SendAlive(), null, m_alive_ms, m_alive_ms);
                     }
                 }
                 finally
@@ -161,24 +199,92 @@ namespace FeedServer
                 }
             }
 
+            private void PlayScript()
+            {
+                foreach (var parts in m_script)
+                {
+                    switch (parts[0])
+                    {
+                        case "push":
+                            Send(m_server.Message(parts[1], Parse(parts.Length > 2 ? parts[2] : null), true));
+                            break;
+                        case "wait":
+                            Thread.Sleep(int.Parse(parts[1]));
+                            break;
+                        case "drop":
+                            if (Interlocked.Exchange(ref m_server.m_dropped, 1) == 0)
+                            {
+                                m_stream.Close();
+                                return;
+                            }
+                            break;
+                    }
+                }
+            }
+
+            private void Answer(string type, XElement request)
+            {
+                var replynr = ("replynr", (object)(string)request.Attribute("requestnr"));
+                var keys = request.Elements().Select(Key).Where(k => k != null).ToList();
+                switch (type)
+                {
+                    case "meta":
+                        long from = (long?)request.Attribute("metafrom") ?? long.MinValue;
+                        long to = (long?)request.Attribute("metato") ?? long.MaxValue;
+                        var in_window = m_meta.Where(m => m.Descendants().Where(d => d.Name.LocalName == "DateOfMatch").Select(d => (long)d).Any(t => t >= from && t <= to));
+                        Send(m_server.Message("meta", in_window, false, ("replytype", "meta"), replynr));
+                        break;
+                    case "current":
+                        Send(m_server.Message("replystart", null, false, ("replytype", "current"), replynr));
+                        foreach (var key in keys)
+                        {
+                            var last = m_server.History(key).LastOrDefault();
+                            var state = last.element ?? m_events.FirstOrDefault(e => Key(e) == key);
+                            if (state != null)
+                                Send(m_server.Message(last.status ?? "change", new[] { state }, false, ("replytype", "current"), replynr));
+                        }
+                        Send(m_server.Message("replyend", null, false, ("replytype", "current"), replynr));
+                        break;
+                    case "error":
+                        long msg_from = (long?)request.Attribute("msgfrom") ?? 1;
+                        long msg_to = (long?)request.Attribute("msgto") ?? long.MaxValue;
+                        foreach (var (msgnr, status, element) in keys.SelectMany(m_server.History).Where(h => h.msgnr >= msg_from && h.msgnr <= msg_to))
+                        {
+                            Send(m_server.Message(status, new[] { element }, false, ("replytype", "error"), replynr));
+                        }
+                        break;
+                    case "scoreandcardsummary":
+                        foreach (var key in keys)
+                        {
+                            var history = m_server.History(key);
+                            if (history.Count == 0)
+                                continue;
+                            var summary = new XElement(history.Last().element.Name, history.Last().element.Attributes(),
+                                history.SelectMany(h => h.element.Elements().Where(e => e.Name.LocalName == "Score" || e.Name.LocalName == "Card")));
+                            Send(m_server.Message("score", new[] { summary }, false, ("replytype", "scoreandcardsummary"), replynr));
+                        }
+                        break;
+                }
+            }
+
             private void SendAlive()
             {
-                try
-                {
-                    Send(m_server.Message("alive", string.Join("", m_events), false));
-                }
-                catch (Exception)
-                {
-                }
+                Send(m_server.Message("alive", m_events, false));
             }
 
             private void Send(string message)
             {
                 var bytes = Encoding.UTF8.GetBytes(message + "\n\n");
-                lock (m_write_lock)
+                try
                 {
-                    m_stream.Write(bytes, 0, bytes.Length);
-                    m_stream.Flush();
+                    lock (m_write_lock)
+                    {
+                        m_stream.Write(bytes, 0, bytes.Length);
+                        m_stream.Flush();
+                    }
+                }
+                catch (Exception)
+                {
                 }
             }
         }
