@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -132,6 +133,37 @@ namespace Renlavan.SDK.Common.Utils
                     }
                 }) { IsBackground = true }.Start();
             }
+        }
+
+        /// <summary>
+        /// Converts an enum value into the member of another enum with the same name (case ignored)
+        /// </summary>
+        /// <exception cref="ArgumentException">The other enum has no member of that name</exception>
+        public static TTo ConvertEnumByName<TFrom, TTo>(this TFrom value) where TFrom : struct where TTo : struct
+        {
+            return value.ToString().ConvertEnumByName<TTo>();
+        }
+
+        /// <summary>
+        /// Converts a name into the enum member of that name (case ignored)
+        /// </summary>
+        /// <exception cref="ArgumentException">The enum has no member of that name</exception>
+        public static TTo ConvertEnumByName<TTo>(this string name) where TTo : struct
+        {
+            return (TTo)Enum.Parse(typeof(TTo), name, true);
+        }
+
+        /// <summary>
+        /// Parses a feed's decimal number (invariant culture); an empty text gives null
+        /// </summary>
+        /// <exception cref="FormatException">The text is not a number</exception>
+        public static decimal? ParseDecimal(string value)
+        {
+            if (string.IsNullOrWhiteSpace(value))
+            {
+                return null;
+            }
+            return decimal.Parse(value, NumberStyles.Float, CultureInfo.InvariantCulture);
         }
 
         /// <summary>

@@ -232,6 +232,7 @@ namespace Renlavan.SDK.FeedProviders.LiveOdds.Internal
         public BetStop BuildFakeBetStop(long match_id)
         {
             var input = new DalvemexLiveOdds();
+            input.status = DalvemexLiveOddsStatus.betstop;
             // The synthetic message is stamped with the estimated server time so it lines up with
             // real feed timestamps; the local UTC clock is used only while no server time is
             // known.

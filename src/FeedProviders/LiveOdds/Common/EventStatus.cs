@@ -1,0 +1,43 @@
+namespace Renlavan.SDK.FeedProviders.LiveOdds.Common
+{
+    /// <summary>
+    /// Status of an event; the members map by name from the wire match status (DalvemexLiveOddsMatchStatus)
+    /// </summary>
+    public enum EventStatus
+    {
+        /// <summary>
+        /// The status is not known (e.g. in an artificial bet stop)
+        /// </summary>
+        UNDEFINED,
+
+        /// <summary>
+        /// The event has not started
+        /// </summary>
+        NOT_STARTED,
+
+        /// <summary>
+        /// The event is running
+        /// </summary>
+        LIVE,
+
+        /// <summary>
+        /// The event is paused
+        /// </summary>
+        PAUSED,
+
+        /// <summary>
+        /// The event is interrupted
+        /// </summary>
+        INTERRUPTED,
+
+        /// <summary>
+        /// The event has ended
+        /// </summary>
+        ENDED,
+
+        /// <summary>
+        /// The event is cancelled
+        /// </summary>
+        CANCELLED
+    }
+}

@@ -1,0 +1,30 @@
+using System;
+using System.Xml;
+using Renlavan.SDK.FeedProviders.LiveOdds.Common;
+
+namespace Renlavan.SDK.FeedProviders.LiveOdds.RaceLiveOdds.Common
+{
+    /// <summary>
+    /// The result of a race
+    /// </summary>
+    [Serializable]
+    public class RaceResult : SingleHeaderEvent
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="RaceResult"/> class
+        /// </summary>
+        public RaceResult()
+            : this(null)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="RaceResult"/> class
+        /// </summary>
+        /// <param name="any_attr">XML attributes not read during deserialization</param>
+        public RaceResult(XmlAttribute[] any_attr)
+            : base(any_attr)
+        {
+        }
+    }
+}
