@@ -726,7 +726,18 @@ namespace Renlavan.SDK.ConnectionProviders
                     // than started a second time.
                     if (m_worker == null || m_worker.IsAlive == false)
                     {
-                        this.m_worker = new Thread(this.IOLoop);
+                        // An interrupt from Abort that lands in a reconnect wait (inside IOLoop's catch
+                        // blocks) ends the thread here instead of escaping from it.
+                        this.m_worker = new Thread(() =>
+                        {
+                            try
+                            {
+                                this.IOLoop();
+                            }
+                            catch (ThreadInterruptedException)
+                            {
+                            }
+                        });
                         this.m_worker.IsBackground = true;
                         this.m_worker.Start();
                     }

@@ -19,7 +19,8 @@
 //   meta                 the meta entries whose DateOfMatch lies in [metafrom, metato]
 //   current              replystart, the last pushed message of each requested event (else its event
 //                        line), replyend; all with replytype="current" and replynr = the requestnr
-//   error                the pushed messages of each requested event with msgfrom <= msgnr <= msgto
+//   error                replystart, the pushed messages of each requested event with msgfrom <= msgnr
+//                        <= msgto, replyend; all with replytype="error" and replynr = the requestnr
 //   scoreandcardsummary  the Score and Card elements of each requested event's pushed messages
 //   other types          only printed
 using System;
@@ -248,10 +249,12 @@ namespace FeedServer
                     case "error":
                         long msg_from = (long?)request.Attribute("msgfrom") ?? 1;
                         long msg_to = (long?)request.Attribute("msgto") ?? long.MaxValue;
+                        Send(m_server.Message("replystart", null, false, ("replytype", "error"), replynr));
                         foreach (var (msgnr, status, element) in keys.SelectMany(m_server.History).Where(h => h.msgnr >= msg_from && h.msgnr <= msg_to))
                         {
                             Send(m_server.Message(status, new[] { element }, false, ("replytype", "error"), replynr));
                         }
+                        Send(m_server.Message("replyend", null, false, ("replytype", "error"), replynr));
                         break;
                     case "scoreandcardsummary":
                         foreach (var key in keys)

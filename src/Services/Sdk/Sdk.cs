@@ -6,11 +6,15 @@ using log4net;
 using Renlavan.SDK.Common;
 using Renlavan.SDK.Common.Exceptions;
 using Renlavan.SDK.Common.Interfaces;
+using Renlavan.SDK.FeedProviders.LiveOdds.Common;
+using Renlavan.SDK.FeedProviders.LiveOdds.LiveOdds;
+using Renlavan.SDK.ProtocolProviders;
 using Renlavan.SDK.ReliableLog;
 using Renlavan.SDK.Services.PersistentStateBuffer;
 using Renlavan.SDK.Services.PriorityQueue;
 using Renlavan.SDK.Services.SdkConfiguration;
 using Renlavan.SDK.Services.SdkConfigurationManipulation;
+using Renlavan.SDK.Services.Sdk.WindsorResolvers;
 using Renlavan.SDK.Services.SdkLogger;
 
 namespace Renlavan.SDK.Services.Sdk
@@ -33,6 +37,7 @@ namespace Renlavan.SDK.Services.Sdk
         private HttpRequester m_http_requester;
         private readonly List<IFeedDispatcher> m_feed_dispatchers = new List<IFeedDispatcher>();
         private readonly List<IConnectionProvider> m_connection_providers = new List<IConnectionProvider>();
+        private readonly List<ILiveOddsCommon> m_live_odds_feeds = new List<ILiveOddsCommon>();
         private bool m_is_initialized;
         private bool m_is_started;
 
@@ -76,6 +81,11 @@ namespace Renlavan.SDK.Services.Sdk
         {
             get { return m_is_started; }
         }
+
+        /// <summary>
+        /// Gets the LiveOdds feed, or null when it is not configured
+        /// </summary>
+        public ILiveOdds LiveOdds { get; private set; }
 
         /// <summary>
         /// Initializes the SDK from the application configuration's <c>Sdk</c> section
@@ -147,6 +157,10 @@ namespace Renlavan.SDK.Services.Sdk
                     m_http_requester.GetNewConfig();
                 }
 
+                var provider_factory = new ProviderFactory();
+                LiveOdds = BuildLiveOddsFeed<ILiveOdds>(provider_factory, ProtocolProviderType.LIVEODDS, c => c.LiveOdds, "LiveOdds", log_interceptor,
+                    (provider, postfix) => new LiveOddsResolver(m_container, ProtocolProviderType.LIVEODDS, provider, m_config, m_config.LiveOdds).RegisterAll(postfix));
+
                 if (m_feed_dispatchers.Count > 0)
                 {
                     m_message_dispatcher.RegisterFeedDispatchers(m_feed_dispatchers);
@@ -176,7 +190,9 @@ namespace Renlavan.SDK.Services.Sdk
                 {
                     m_http_requester.Start();
                 }
+                // set before the feeds start, since a feed's Start starts the SDK too
                 m_is_started = true;
+                m_live_odds_feeds.ForEach(feed => feed.Start());
             }
         }
 
@@ -194,6 +210,7 @@ namespace Renlavan.SDK.Services.Sdk
                     return;
                 }
                 g_log.Info("Stopping SDK");
+                m_live_odds_feeds.ForEach(feed => feed.Stop());
                 if (m_http_requester != null)
                 {
                     m_http_requester.Stop();
@@ -227,7 +244,29 @@ namespace Renlavan.SDK.Services.Sdk
                 m_http_requester = null;
                 m_feed_dispatchers.Clear();
                 m_connection_providers.Clear();
+                m_live_odds_feeds.Clear();
+                LiveOdds = null;
             }
+        }
+
+        /// <summary>
+        /// Builds a LiveOdds-family feed when its configuration element is present: its protocol provider,
+        /// then its parts through its resolver, each named with the feed's postfix
+        /// </summary>
+        private T BuildLiveOddsFeed<T>(ProviderFactory provider_factory, ProtocolProviderType type, Func<ISdkConfiguration, SdkConfigurationLiveFeed> get_config,
+            string postfix, ILogInterceptor log_interceptor, Action<IProtocolProvider, string> register) where T : class, ILiveOddsCommon
+        {
+            var protocol_provider = provider_factory.BuildLiveOddsProvider(m_config, type, get_config, log_interceptor);
+            if (protocol_provider == null)
+            {
+                return null;
+            }
+            register(protocol_provider, postfix);
+            var feed = m_container.Resolve<T>("ILiveOdds" + postfix);
+            m_live_odds_feeds.Add(feed);
+            m_feed_dispatchers.Add(m_container.Resolve<IFeedDispatcher>("IFeedDispatcher" + postfix));
+            m_connection_providers.Add(((AbstractProtocolProvider)protocol_provider).ConnectionProvider);
+            return feed;
         }
 
         private void CheckInitialized()
