@@ -13,9 +13,9 @@ namespace Renlavan.SDK.FeedProviders.LiveOdds.Common
         /// <summary>
         /// Initializes a new instance of the <see cref="OddsEntityBase"/> class
         /// </summary>
-        /// <param name="any_attr">XML attributes not read during deserialization (the LiveOdds factories pass null;
-        /// <see cref="EntityBase"/> keeps no additional data yet)</param>
+        /// <param name="any_attr">XML attributes not read during deserialization (the LiveOdds factories pass null)</param>
         protected OddsEntityBase(XmlAttribute[] any_attr)
+            : base(any_attr)
         {
         }
 
