@@ -3,6 +3,7 @@
 // that the caller names and from the request. Each service is started by its own option:
 //   --settings PORT FILE      dynamic settings (HTTP GET, JSON list of {"Key","Value"} read from FILE)
 //   --oddscreator PORT FILE   OddsCreator SOAP 1.1 server (RPC/literal POST; FILE format in OddsCreatorService.cs)
+//   --bettypes PORT FILE      the LiveOdds bet-type catalogue (HTTP GET /bettypes; BetTypesService.cs)
 //   --liveodds PORT FILE      a LiveOdds-family feed server over plain TCP (LiveOddsService.cs)
 //   --liveodds-tls PORT FILE  the same over TLS with a self-signed certificate
 //   --livescout PORT FILE     the LiveScout feed server over TLS (LiveScoutService.cs)
@@ -30,6 +31,9 @@ namespace FeedServer
                         break;
                     case "--oddscreator":
                         services.Add(HttpService.Start(int.Parse(args[++i]), new OddsCreatorSoapService(args[++i]).Handle));
+                        break;
+                    case "--bettypes":
+                        services.Add(HttpService.Start(int.Parse(args[++i]), new BetTypesService(args[++i]).Handle));
                         break;
                     case "--liveodds":
                         services.Add(new LiveOddsService(int.Parse(args[++i]), args[++i], false));

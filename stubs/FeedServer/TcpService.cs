@@ -61,7 +61,8 @@ namespace FeedServer
             {
                 using (client)
                 {
-                    Stream stream = client.GetStream();
+                    // the stream owns the socket, so closing it (a dropped connection) closes the connection
+                    Stream stream = new NetworkStream(client.Client, true);
                     if (m_certificate != null)
                     {
                         var ssl = new SslStream(stream);

@@ -206,12 +206,22 @@ namespace Renlavan.SDK.Services.SdkConfiguration
     }
 
     /// <summary>
-    /// The live odds bet types configuration element (no settings of its own yet)
+    /// The live odds bet types configuration element: where the bet-type catalogue is fetched from
     /// </summary>
     public class SdkConfigurationLiveOddsBetTypes : ConfigurationElement
     {
         protected internal SdkConfigurationLiveOddsBetTypes()
         {
+        }
+
+        /// <summary>
+        /// Gets or sets the URL of the bet-type catalogue (the languages are appended as lang=..; none: no catalogue)
+        /// </summary>
+        [ConfigurationProperty("Url", IsRequired = false, DefaultValue = null)]
+        public string Url
+        {
+            get { return (string)this["Url"]; }
+            protected internal set { this["Url"] = value; }
         }
 
         public override bool IsReadOnly()
