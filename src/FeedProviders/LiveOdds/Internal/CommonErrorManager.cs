@@ -190,6 +190,11 @@ namespace Renlavan.SDK.FeedProviders.LiveOdds.Internal
         public virtual bool IsConnectionStable { get; protected set; }
 
         /// <summary>
+        /// Counts the connects and disconnects, so a delayed alive analysis can tell its connection is gone
+        /// </summary>
+        private int m_connection_nr;
+
+        /// <summary>
         /// Gets or sets the virtual game identifier.
         /// </summary>
         /// <value>The virtual game identifier.</value>
@@ -266,10 +271,16 @@ namespace Renlavan.SDK.FeedProviders.LiveOdds.Internal
         protected virtual void DelayedAliveAnalysis(Alive alive)
         {
             // Runs off the feed thread. Analysis waits ErrorRecoveryDelay, presumably so messages
-            // that arrive late can still mark events bad or settle first.
+            // that arrive late can still mark events bad or settle first. An alive of a connection
+            // that has since been lost is not analysed.
+            int connection_nr = m_connection_nr;
             Task.Factory.StartNew(() =>
             {
                 Thread.Sleep(m_live_odds_config.ErrorRecoveryDelay);
+                if (connection_nr != m_connection_nr)
+                {
+                    return;
+                }
                 // Set only after the delay, so entities received before the first analysis are
                 // consumed rather than checked.
                 if (!m_first_alive)
@@ -402,6 +413,7 @@ namespace Renlavan.SDK.FeedProviders.LiveOdds.Internal
         /// <param name="time">The time.</param>
         protected virtual void HandleConnect(DateTime? time)
         {
+            Interlocked.Increment(ref m_connection_nr);
             IsConnectionStable = false;
             m_first_alive = false;
         }
@@ -411,6 +423,7 @@ namespace Renlavan.SDK.FeedProviders.LiveOdds.Internal
         /// </summary>
         protected virtual void HandleDisconnect(DateTime? time)
         {
+            Interlocked.Increment(ref m_connection_nr);
             IsConnectionStable = false;
             // Every event from the last alive message gets a bet stop before the connection is
             // reported unstable.
