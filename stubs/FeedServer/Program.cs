@@ -7,6 +7,7 @@
 //   --liveodds PORT FILE      a LiveOdds-family feed server over plain TCP (LiveOddsService.cs)
 //   --liveodds-tls PORT FILE  the same over TLS with a self-signed certificate
 //   --livescout PORT FILE     the LiveScout feed server over TLS (LiveScoutService.cs)
+//   --lcoo PORT DIR           the Lcoo feed server: a queue of messages polled over HTTP (LcooService.cs)
 // Further options are added by the services below. It runs until its standard input closes.
 using System;
 using System.Collections.Generic;
@@ -43,6 +44,9 @@ namespace FeedServer
                         break;
                     case "--livescout":
                         services.Add(new LiveScoutService(int.Parse(args[++i]), args[++i]));
+                        break;
+                    case "--lcoo":
+                        services.Add(HttpService.Start(int.Parse(args[++i]), new LcooService(args[++i]).Handle));
                         break;
                     default:
                         Console.Error.WriteLine("unknown option " + args[i]);

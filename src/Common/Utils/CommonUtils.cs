@@ -167,6 +167,29 @@ namespace Renlavan.SDK.Common.Utils
         }
 
         /// <summary>
+        /// Converts a feed's date text into the time in the given time zone (null or empty: UTC): a text with
+        /// an offset (or Z) is converted into that zone, one without is taken as already in it
+        /// </summary>
+        /// <param name="value">The date text, e.g. 2024-06-01T16:00:00Z or 2024-06-01 18:00:00</param>
+        /// <param name="time_zone">A time zone id, e.g. UTC or Europe/Berlin</param>
+        /// <exception cref="FormatException">The text is no date</exception>
+        /// <exception cref="TimeZoneNotFoundException">The time zone is unknown</exception>
+        public static DateTime StringToDateTime(string value, string time_zone)
+        {
+            var zone = string.IsNullOrEmpty(time_zone) ? TimeZoneInfo.Utc : TimeZoneInfo.FindSystemTimeZoneById(time_zone);
+            var time = DateTime.Parse(value, CultureInfo.InvariantCulture, DateTimeStyles.AllowWhiteSpaces | DateTimeStyles.AdjustToUniversal);
+            return time.Kind == DateTimeKind.Utc ? TimeZoneInfo.ConvertTimeFromUtc(time, zone) : time;
+        }
+
+        /// <summary>
+        /// Converts a feed's 0/1 flag into a boolean (any value but 0 is true)
+        /// </summary>
+        public static bool IntegerToBoolean(int value)
+        {
+            return value != 0;
+        }
+
+        /// <summary>
         /// Gets the version of the assembly that holds the type
         /// </summary>
         public static string GetVersion(Type type)

@@ -6,6 +6,7 @@ using log4net;
 using Renlavan.SDK.Common;
 using Renlavan.SDK.Common.Exceptions;
 using Renlavan.SDK.Common.Interfaces;
+using Renlavan.SDK.FeedProviders.Lcoo;
 using Renlavan.SDK.FeedProviders.LiveOdds.Common;
 using Renlavan.SDK.FeedProviders.LiveOdds.LiveOdds;
 using Renlavan.SDK.ProtocolProviders;
@@ -88,6 +89,11 @@ namespace Renlavan.SDK.Services.Sdk
         public ILiveOdds LiveOdds { get; private set; }
 
         /// <summary>
+        /// Gets the Lcoo feed, or null when it is not configured
+        /// </summary>
+        public ILcoo Lcoo { get; private set; }
+
+        /// <summary>
         /// Initializes the SDK from the application configuration's <c>Sdk</c> section
         /// </summary>
         public void Initialize()
@@ -160,6 +166,12 @@ namespace Renlavan.SDK.Services.Sdk
                 var provider_factory = new ProviderFactory();
                 LiveOdds = BuildLiveOddsFeed<ILiveOdds>(provider_factory, ProtocolProviderType.LIVEODDS, c => c.LiveOdds, "LiveOdds", log_interceptor,
                     (provider, postfix) => new LiveOddsResolver(m_container, ProtocolProviderType.LIVEODDS, provider, m_config, m_config.LiveOdds).RegisterAll(postfix));
+                if (m_config.Lcoo.IsInitialized)
+                {
+                    new LcooResolver(m_container, m_config, m_config.Lcoo, FeedConfig.LoggerData[FeedConfig.ServerType.LCOO], log_interceptor).RegisterAll("Lcoo");
+                    Lcoo = m_container.Resolve<ILcoo>("ILcooLcoo");
+                    m_feed_dispatchers.Add(m_container.Resolve<IFeedDispatcher>("ILcooFeedDispatcherLcoo"));
+                }
 
                 if (m_feed_dispatchers.Count > 0)
                 {
@@ -193,6 +205,10 @@ namespace Renlavan.SDK.Services.Sdk
                 // set before the feeds start, since a feed's Start starts the SDK too
                 m_is_started = true;
                 m_live_odds_feeds.ForEach(feed => feed.Start());
+                if (Lcoo != null)
+                {
+                    Lcoo.Start();
+                }
             }
         }
 
@@ -211,6 +227,10 @@ namespace Renlavan.SDK.Services.Sdk
                 }
                 g_log.Info("Stopping SDK");
                 m_live_odds_feeds.ForEach(feed => feed.Stop());
+                if (Lcoo != null)
+                {
+                    Lcoo.Stop();
+                }
                 if (m_http_requester != null)
                 {
                     m_http_requester.Stop();
@@ -246,6 +266,7 @@ namespace Renlavan.SDK.Services.Sdk
                 m_connection_providers.Clear();
                 m_live_odds_feeds.Clear();
                 LiveOdds = null;
+                Lcoo = null;
             }
         }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Common.Logging;
 using Renlavan.SDK.Common;
 using Renlavan.SDK.Common.Exceptions;
 using Renlavan.SDK.Common.Utils;
