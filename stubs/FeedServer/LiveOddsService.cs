@@ -9,14 +9,17 @@
 //   event XML           an active event, e.g. <Match matchid="42" active="1" status="live"/>: listed in
 //                       every alive message, and its state for a current request until a message is pushed
 //   meta XML            an event's meta data, e.g. <Match matchid="42" ...><MatchInfo>...<DateOfMatch>MS
-//                       </DateOfMatch></MatchInfo></Match>: answered to a meta request whose window holds it
+//                       </DateOfMatch></MatchInfo></Match> or (Vfc) <Outright id="7" ...><OutrightInfo>...
+//                       <EventEndDate>MS</EventEndDate></OutrightInfo></Outright>: answered to a meta request
+//                       whose window holds its date and which names it (or names no event)
 //   push STATUS XML     (script) a message with status STATUS and body XML
 //   wait MS             (script) a pause
 //   drop                (script) closes the connection, on the first connection of the server only
 // The script is played after the login and the first alive message. An event element of a pushed message
 // (one with an attribute ending in "id") gets msgnr, the number of messages pushed for that event, unless
 // it carries its own; alive messages carry the current one. Requests (BookmakerStatus type=...):
-//   meta                 the meta entries whose DateOfMatch lies in [metafrom, metato]
+//   meta                 the meta entries named by the request's event elements (all when it has none)
+//                        whose DateOfMatch or EventEndDate lies in [metafrom, metato]
 //   current              replystart, the last pushed message of each requested event (else its event
 //                        line), replyend; all with replytype="current" and replynr = the requestnr
 //   error                replystart, the pushed messages of each requested event with msgfrom <= msgnr
@@ -232,7 +235,8 @@ namespace FeedServer
                     case "meta":
                         long from = (long?)request.Attribute("metafrom") ?? long.MinValue;
                         long to = (long?)request.Attribute("metato") ?? long.MaxValue;
-                        var in_window = m_meta.Where(m => m.Descendants().Where(d => d.Name.LocalName == "DateOfMatch").Select(d => (long)d).Any(t => t >= from && t <= to));
+                        var in_window = m_meta.Where(m => (keys.Count == 0 || keys.Contains(Key(m)))
+                            && m.Descendants().Where(d => d.Name.LocalName == "DateOfMatch" || d.Name.LocalName == "EventEndDate").Select(d => (long)d).Any(t => t >= from && t <= to));
                         Send(m_server.Message("meta", in_window, false, ("replytype", "meta"), replynr));
                         break;
                     case "current":

@@ -157,7 +157,7 @@ namespace Renlavan.SDK.Common.Utils
         /// Parses a feed's decimal number (invariant culture); an empty text gives null
         /// </summary>
         /// <exception cref="FormatException">The text is not a number</exception>
-        public static decimal? ParseDecimal(string value)
+        public static decimal? ParseDecimal(this string value)
         {
             if (string.IsNullOrWhiteSpace(value))
             {

@@ -9,6 +9,7 @@ using Renlavan.SDK.Common.Interfaces;
 using Renlavan.SDK.FeedProviders.Lcoo;
 using Renlavan.SDK.FeedProviders.LiveOdds.Common;
 using Renlavan.SDK.FeedProviders.LiveOdds.LiveOdds;
+using Renlavan.SDK.FeedProviders.LiveOdds.Outrights;
 using Renlavan.SDK.ProtocolProviders;
 using Renlavan.SDK.ReliableLog;
 using Renlavan.SDK.Services.PersistentStateBuffer;
@@ -94,6 +95,11 @@ namespace Renlavan.SDK.Services.Sdk
         public ILcoo Lcoo { get; private set; }
 
         /// <summary>
+        /// Gets the Vfc feed (matches and outrights), or null when it is not configured
+        /// </summary>
+        public ILiveOddsWithOutrights LiveOddsVfc { get; private set; }
+
+        /// <summary>
         /// Initializes the SDK from the application configuration's <c>Sdk</c> section
         /// </summary>
         public void Initialize()
@@ -172,6 +178,8 @@ namespace Renlavan.SDK.Services.Sdk
                     Lcoo = m_container.Resolve<ILcoo>("ILcooLcoo");
                     m_feed_dispatchers.Add(m_container.Resolve<IFeedDispatcher>("ILcooFeedDispatcherLcoo"));
                 }
+                LiveOddsVfc = BuildLiveOddsFeed<ILiveOddsWithOutrights>(provider_factory, ProtocolProviderType.LIVEODDS_VFC, c => c.LiveOddsVfc, "LiveOddsVfc", log_interceptor,
+                    (provider, postfix) => new LiveOddsVfcResolver(m_container, ProtocolProviderType.LIVEODDS_VFC, provider, m_config, m_config.LiveOddsVfc).RegisterAll(postfix));
 
                 if (m_feed_dispatchers.Count > 0)
                 {
@@ -267,6 +275,7 @@ namespace Renlavan.SDK.Services.Sdk
                 m_live_odds_feeds.Clear();
                 LiveOdds = null;
                 Lcoo = null;
+                LiveOddsVfc = null;
             }
         }
 

@@ -550,7 +550,7 @@ namespace Renlavan.SDK.FeedProviders.LiveOdds.Common
         /// <summary>
         /// Logs a client's subscription to an event
         /// </summary>
-        private void LogSubscription(string event_name, bool subscribed)
+        protected void LogSubscription(string event_name, bool subscribed)
         {
             m_sdk_logger.LogClientInteraction(Level.Info, $"Client {(subscribed ? "subscribed to" : "unsubscribed from")} LiveOdds.{event_name}");
         }

@@ -37,6 +37,11 @@ namespace Renlavan.SDK.FeedProviders.LiveOdds.LiveOdds
         public IdNameTuple Sport { get; internal set; }
 
         /// <summary>
+        /// Gets the season, or null if not given (Vfc)
+        /// </summary>
+        public IdNameTuple Season { get; internal set; }
+
+        /// <summary>
         /// Gets the category, or null if not given
         /// </summary>
         public IdNameTuple Category { get; internal set; }

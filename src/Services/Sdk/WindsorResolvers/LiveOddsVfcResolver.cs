@@ -154,8 +154,8 @@ namespace Renlavan.SDK.Services.Sdk.WindsorResolvers
             string service_name = "LiveOddsEntityFactory" + postfix;
             g_log.Debug("Registering " + service_name);
 
-            // Resolves the time keeper without a name, not the one registered with this postfix.
-            var factory = new VfcEntityFactory(m_container.Resolve<ITimeKeeper>());
+            // Resolves the time keeper registered with this postfix.
+            var factory = new VfcEntityFactory(m_container.Resolve<ITimeKeeper>("ITimeKeeper" + postfix));
 
             m_container.Register(Component.For<VfcEntityFactory>().Named(service_name).Instance(factory));
         }

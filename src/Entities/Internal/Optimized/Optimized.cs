@@ -1,0 +1,4 @@
+// Declares the namespace that VfcRequestProducer imports; the code uses no type from it.
+namespace Renlavan.SDK.Entities.Internal.Optimized
+{
+}
