@@ -9,17 +9,20 @@
 //   event XML           an active event, e.g. <Match matchid="42" active="1" status="live"/>: listed in
 //                       every alive message, and its state for a current request until a message is pushed
 //   meta XML            an event's meta data, e.g. <Match matchid="42" ...><MatchInfo>...<DateOfMatch>MS
-//                       </DateOfMatch></MatchInfo></Match> or (Vfc) <Outright id="7" ...><OutrightInfo>...
-//                       <EventEndDate>MS</EventEndDate></OutrightInfo></Outright>: answered to a meta request
-//                       whose window holds its date and which names it (or names no event)
-//   push STATUS XML     (script) a message with status STATUS and body XML
+//                       </DateOfMatch></MatchInfo></Match>, or a race's or raceday's, e.g. <Race id="101"
+//                       parentid="11" ...><Properties><Property starttime="MS" .../></Properties><Competitors>
+//                       <Competitor><Property horseid="1" .../></Competitor></Competitors></Race>: answered to
+//                       a meta request whose window holds its time (DateOfMatch, (Vfc) an outright's
+//                       <OutrightInfo><EventEndDate>MS</EventEndDate></OutrightInfo>, or a Property's starttime)
+//   push STATUS XML     (script) a message with status STATUS and body XML (e.g. push result <Race id="101"
+//                       ...><Result><Competitor><Property position="1" .../></Competitor></Result></Race>)
 //   wait MS             (script) a pause
 //   drop                (script) closes the connection, on the first connection of the server only
 // The script is played after the login and the first alive message. An event element of a pushed message
-// (one with an attribute ending in "id") gets msgnr, the number of messages pushed for that event, unless
-// it carries its own; alive messages carry the current one. Requests (BookmakerStatus type=...):
-//   meta                 the meta entries named by the request's event elements (all when it has none)
-//                        whose DateOfMatch or EventEndDate lies in [metafrom, metato]
+// other than meta (one with an attribute id or ending in "id") gets msgnr, the number of messages pushed for
+// that event, unless it carries its own; alive messages carry the current one. Requests (BookmakerStatus type=...):
+//   meta                 the meta entries whose time lies in [metafrom, metato] (no window: any time) and,
+//                        when the request names events (Match, Race, Raceday ids), those named only
 //   current              replystart, the last pushed message of each requested event (else its event
 //                        line), replyend; all with replytype="current" and replynr = the requestnr
 //   error                replystart, the pushed messages of each requested event with msgfrom <= msgnr
@@ -52,10 +55,10 @@ namespace FeedServer
             m_service = new TcpService(port, tls, stream => new Session(this, stream, File.ReadAllLines(file)).Run());
         }
 
-        /// <summary>The key of an event element: its name and its id, or null when it has no id.</summary>
+        /// <summary>The key of an event element: its name and its id (attribute id, else the first one ending in "id"), or null when it has no id.</summary>
         private static string Key(XElement element)
         {
-            var id = element.Attributes().FirstOrDefault(a => a.Name.LocalName.EndsWith("id"));
+            var id = element.Attribute("id") ?? element.Attributes().FirstOrDefault(a => a.Name.LocalName.EndsWith("id"));
             return id == null ? null : element.Name.LocalName + id.Value;
         }
 
@@ -210,7 +213,8 @@ namespace FeedServer
                     switch (parts[0])
                     {
                         case "push":
-                            Send(m_server.Message(parts[1], Parse(parts.Length > 2 ? parts[2] : null), true));
+                            // a pushed meta message is no message of its events: it carries their current msgnr
+                            Send(m_server.Message(parts[1], Parse(parts.Length > 2 ? parts[2] : null), parts[1] != "meta"));
                             break;
                         case "wait":
                             Thread.Sleep(int.Parse(parts[1]));
@@ -235,8 +239,7 @@ namespace FeedServer
                     case "meta":
                         long from = (long?)request.Attribute("metafrom") ?? long.MinValue;
                         long to = (long?)request.Attribute("metato") ?? long.MaxValue;
-                        var in_window = m_meta.Where(m => (keys.Count == 0 || keys.Contains(Key(m)))
-                            && m.Descendants().Where(d => d.Name.LocalName == "DateOfMatch" || d.Name.LocalName == "EventEndDate").Select(d => (long)d).Any(t => t >= from && t <= to));
+                        var in_window = m_meta.Where(m => (keys.Count == 0 || keys.Contains(Key(m))) && Times(m).Any(t => t >= from && t <= to));
                         Send(m_server.Message("meta", in_window, false, ("replytype", "meta"), replynr));
                         break;
                     case "current":
@@ -272,6 +275,13 @@ namespace FeedServer
                         }
                         break;
                 }
+            }
+
+            /// <summary>The times of a meta entry: a match's DateOfMatch, a race's or raceday's Property starttime.</summary>
+            private static IEnumerable<long> Times(XElement meta)
+            {
+                return meta.Descendants().Where(d => d.Name.LocalName == "DateOfMatch" || d.Name.LocalName == "EventEndDate").Select(d => (long)d)
+                    .Concat(meta.Descendants().Where(d => d.Name.LocalName == "Property").Select(d => (long?)d.Attribute("starttime")).OfType<long>());
             }
 
             private void SendAlive()

@@ -49,6 +49,15 @@ namespace Renlavan.SDK.Common.Utils
         }
 
         /// <summary>
+        /// Reads a message again as a class of the same XML layout (e.g. one feed's message as another
+        /// feed's); what the other class does not declare is left out
+        /// </summary>
+        public static T ReadAs<T>(this object msg)
+        {
+            return Deserialize<T>(ToXml(msg));
+        }
+
+        /// <summary>
         /// Validates a message against the schemas
         /// </summary>
         /// <param name="schemas">The schemas</param>

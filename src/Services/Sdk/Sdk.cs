@@ -10,6 +10,7 @@ using Renlavan.SDK.FeedProviders.Lcoo;
 using Renlavan.SDK.FeedProviders.LiveOdds.Common;
 using Renlavan.SDK.FeedProviders.LiveOdds.LiveOdds;
 using Renlavan.SDK.FeedProviders.LiveOdds.Outrights;
+using Renlavan.SDK.FeedProviders.LiveOdds.RaceLiveOdds.Common;
 using Renlavan.SDK.ProtocolProviders;
 using Renlavan.SDK.ReliableLog;
 using Renlavan.SDK.Services.PersistentStateBuffer;
@@ -100,6 +101,16 @@ namespace Renlavan.SDK.Services.Sdk
         public ILiveOddsWithOutrights LiveOddsVfc { get; private set; }
 
         /// <summary>
+        /// Gets the Vhc (horse races) feed, or null when it is not configured
+        /// </summary>
+        public ILiveOddsRace LiveOddsVhc { get; private set; }
+
+        /// <summary>
+        /// Gets the Vdr (dog races) feed, or null when it is not configured
+        /// </summary>
+        public ILiveOddsRace LiveOddsVdr { get; private set; }
+
+        /// <summary>
         /// Initializes the SDK from the application configuration's <c>Sdk</c> section
         /// </summary>
         public void Initialize()
@@ -180,6 +191,10 @@ namespace Renlavan.SDK.Services.Sdk
                 }
                 LiveOddsVfc = BuildLiveOddsFeed<ILiveOddsWithOutrights>(provider_factory, ProtocolProviderType.LIVEODDS_VFC, c => c.LiveOddsVfc, "LiveOddsVfc", log_interceptor,
                     (provider, postfix) => new LiveOddsVfcResolver(m_container, ProtocolProviderType.LIVEODDS_VFC, provider, m_config, m_config.LiveOddsVfc).RegisterAll(postfix));
+                LiveOddsVhc = BuildLiveOddsFeed<ILiveOddsRace>(provider_factory, ProtocolProviderType.LIVEODDS_VHC, c => c.LiveOddsVhc, "LiveOddsVhc", log_interceptor,
+                    (provider, postfix) => new LiveOddsVhcResolver(m_container, ProtocolProviderType.LIVEODDS_VHC, provider, m_config, m_config.LiveOddsVhc).RegisterAll(postfix));
+                LiveOddsVdr = BuildLiveOddsFeed<ILiveOddsRace>(provider_factory, ProtocolProviderType.LIVEODDS_VDR, c => c.LiveOddsVdr, "LiveOddsVdr", log_interceptor,
+                    (provider, postfix) => new LiveOddsVdrResolver(m_container, ProtocolProviderType.LIVEODDS_VDR, provider, m_config, m_config.LiveOddsVdr).RegisterAll(postfix));
 
                 if (m_feed_dispatchers.Count > 0)
                 {
@@ -276,6 +291,8 @@ namespace Renlavan.SDK.Services.Sdk
                 LiveOdds = null;
                 Lcoo = null;
                 LiveOddsVfc = null;
+                LiveOddsVhc = null;
+                LiveOddsVdr = null;
             }
         }
 

@@ -45,6 +45,31 @@ namespace Renlavan.SDK.FeedProviders.LiveOdds.Common
         /// <summary>
         /// Outright (typeid 8)
         /// </summary>
-        OUTRIGHT = 8
+        OUTRIGHT = 8,
+
+        /// <summary>
+        /// Race: the winner (race feeds)
+        /// </summary>
+        WIN,
+
+        /// <summary>
+        /// Race: among the placed (race feeds)
+        /// </summary>
+        PLACE,
+
+        /// <summary>
+        /// Race: among the first three (race feeds)
+        /// </summary>
+        SHOW,
+
+        /// <summary>
+        /// Race: the first two in order (race feeds)
+        /// </summary>
+        FORECAST,
+
+        /// <summary>
+        /// Race: the first three in order (race feeds)
+        /// </summary>
+        TRICAST
     }
 }

@@ -2,6 +2,7 @@ namespace Renlavan.SDK.FeedProviders.LiveOdds.Common
 {
     /// <summary>
     /// Status of an event; the members map by name from the wire match status (DalvemexLiveOddsMatchStatus)
+    /// and from the race feeds' race and raceday statuses (RaceStatus, RacedayStatus)
     /// </summary>
     public enum EventStatus
     {
@@ -38,6 +39,11 @@ namespace Renlavan.SDK.FeedProviders.LiveOdds.Common
         /// <summary>
         /// The event is cancelled
         /// </summary>
-        CANCELLED
+        CANCELLED,
+
+        /// <summary>
+        /// The race or raceday is running (race feeds)
+        /// </summary>
+        RUNNING
     }
 }

@@ -93,6 +93,11 @@ namespace Renlavan.SDK.FeedProviders.LiveOdds.Common
         /// <summary>
         /// Translations
         /// </summary>
-        TRANSLATION
+        TRANSLATION,
+
+        /// <summary>
+        /// Result of a race (race feeds)
+        /// </summary>
+        RESULT
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using log4net.Core;
+using Renlavan.SDK.Common;
 using Renlavan.SDK.Common.Exceptions;
 using Renlavan.SDK.Common.Interfaces;
 using Renlavan.SDK.FeedProviders.Common;
@@ -86,7 +87,7 @@ namespace Renlavan.SDK.FeedProviders.LiveOdds.Internal
             return 0;
         }
 
-        public void RegisterMessageDispatcher(IMessageDispatcher msg_dispatcher)
+        public new void RegisterMessageDispatcher(IMessageDispatcher msg_dispatcher)
         {
             m_msg_dispatcher = msg_dispatcher;
         }

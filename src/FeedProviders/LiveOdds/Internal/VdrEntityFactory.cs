@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using Renlavan.SDK.Common;
-using Renlavan.SDK.Common.Enums;
 using Renlavan.SDK.Common.Interfaces;
 using Renlavan.SDK.Common.Utils;
 using Renlavan.SDK.FeedProviders.LiveOdds.Common;

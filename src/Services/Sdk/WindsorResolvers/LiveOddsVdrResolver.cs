@@ -20,11 +20,11 @@ namespace Renlavan.SDK.Services.Sdk.WindsorResolvers
     /// </summary>
     public class LiveOddsVdrResolver
     {
-        private readonly IWindsorContainer m_container;
-        private readonly SdkConfigurationLiveOdds m_live_odds_config;
-        private readonly IProtocolProvider m_protocol_provider;
+        protected readonly IWindsorContainer m_container;
+        protected readonly SdkConfigurationLiveOdds m_live_odds_config;
+        protected readonly IProtocolProvider m_protocol_provider;
         private readonly ISdkConfiguration m_sdk_config;
-        private readonly ISdkLogger m_sdk_logger;
+        protected readonly ISdkLogger m_sdk_logger;
         /// <summary>
         /// Set by RegisterIFeedDispatcher and reused for the recovery and live odds dispatcher
         /// names, so all three are one object.
@@ -154,8 +154,8 @@ namespace Renlavan.SDK.Services.Sdk.WindsorResolvers
             string service_name = "LiveOddsEntityFactory" + postfix;
             g_log.Debug("Registering " + service_name);
 
-            // Resolves the time keeper without a name, not the one registered with this postfix.
-            var factory = new VdrEntityFactory(m_container.Resolve<ITimeKeeper>());
+            // Resolves the time keeper registered with this postfix, the feed's own.
+            var factory = new VdrEntityFactory(m_container.Resolve<ITimeKeeper>("ITimeKeeper" + postfix));
 
             m_container.Register(Component.For<VdrEntityFactory>().Named(service_name).Instance(factory));
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Xml;
 using Renlavan.SDK.FeedProviders.LiveOdds.Common;
 
@@ -26,5 +27,11 @@ namespace Renlavan.SDK.FeedProviders.LiveOdds.RaceLiveOdds.Common
             : base(any_attr)
         {
         }
+
+        /// <summary>
+        /// Gets the competitors in the order of the result, each with its position and time; null if
+        /// the race carries no result
+        /// </summary>
+        public List<RaceCompetitor> Results { get; internal set; }
     }
 }

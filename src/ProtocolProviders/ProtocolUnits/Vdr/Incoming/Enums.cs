@@ -32,6 +32,7 @@ namespace Renlavan.SDK.ProtocolProviders.ProtocolUnits.Vdr.Incoming
     {
         current,
         error,
+        meta,
     }
 
     [Serializable]

@@ -32,6 +32,7 @@ namespace Renlavan.SDK.ProtocolProviders.ProtocolUnits.Vhc.Incoming
     {
         current,
         error,
+        meta,
     }
 
     [Serializable]
