@@ -34,6 +34,14 @@ namespace Renlavan.SDK.Common.Utils
         }
 
         /// <summary>
+        /// Appends a member of another object of the type as "Name=value"
+        /// </summary>
+        public ToStringBuilder<T> Append(T obj, Expression<Func<T, object>> member)
+        {
+            return Append(new ToStringBuilder<T>(obj).Append(member).ToStringWithoutTypeName());
+        }
+
+        /// <summary>
         /// Appends a text as it is
         /// </summary>
         public ToStringBuilder<T> Append(string text)

@@ -11,6 +11,7 @@ using Renlavan.SDK.FeedProviders.LiveOdds.Common;
 using Renlavan.SDK.FeedProviders.LiveOdds.LiveOdds;
 using Renlavan.SDK.FeedProviders.LiveOdds.Outrights;
 using Renlavan.SDK.FeedProviders.LiveOdds.RaceLiveOdds.Common;
+using Renlavan.SDK.FeedProviders.LiveScout;
 using Renlavan.SDK.ProtocolProviders;
 using Renlavan.SDK.ReliableLog;
 using Renlavan.SDK.Services.PersistentStateBuffer;
@@ -111,6 +112,11 @@ namespace Renlavan.SDK.Services.Sdk
         public ILiveOddsRace LiveOddsVdr { get; private set; }
 
         /// <summary>
+        /// Gets the LiveScout feed, or null when it is not configured
+        /// </summary>
+        public ILiveScout LiveScout { get; private set; }
+
+        /// <summary>
         /// Initializes the SDK from the application configuration's <c>Sdk</c> section
         /// </summary>
         public void Initialize()
@@ -195,6 +201,7 @@ namespace Renlavan.SDK.Services.Sdk
                     (provider, postfix) => new LiveOddsVhcResolver(m_container, ProtocolProviderType.LIVEODDS_VHC, provider, m_config, m_config.LiveOddsVhc).RegisterAll(postfix));
                 LiveOddsVdr = BuildLiveOddsFeed<ILiveOddsRace>(provider_factory, ProtocolProviderType.LIVEODDS_VDR, c => c.LiveOddsVdr, "LiveOddsVdr", log_interceptor,
                     (provider, postfix) => new LiveOddsVdrResolver(m_container, ProtocolProviderType.LIVEODDS_VDR, provider, m_config, m_config.LiveOddsVdr).RegisterAll(postfix));
+                LiveScout = BuildLiveScoutFeed(provider_factory, log_interceptor);
 
                 if (m_feed_dispatchers.Count > 0)
                 {
@@ -232,6 +239,7 @@ namespace Renlavan.SDK.Services.Sdk
                 {
                     Lcoo.Start();
                 }
+                LiveScout?.Start();
             }
         }
 
@@ -254,6 +262,7 @@ namespace Renlavan.SDK.Services.Sdk
                 {
                     Lcoo.Stop();
                 }
+                LiveScout?.Stop();
                 if (m_http_requester != null)
                 {
                     m_http_requester.Stop();
@@ -293,6 +302,7 @@ namespace Renlavan.SDK.Services.Sdk
                 LiveOddsVfc = null;
                 LiveOddsVhc = null;
                 LiveOddsVdr = null;
+                LiveScout = null;
             }
         }
 
@@ -314,6 +324,24 @@ namespace Renlavan.SDK.Services.Sdk
             m_feed_dispatchers.Add(m_container.Resolve<IFeedDispatcher>("IFeedDispatcher" + postfix));
             m_connection_providers.Add(((AbstractProtocolProvider)protocol_provider).ConnectionProvider);
             return feed;
+        }
+
+        /// <summary>
+        /// Builds the LiveScout feed when its configuration element is present: its protocol provider, then
+        /// its parts through its resolver, named with the postfix "LiveScout"
+        /// </summary>
+        private ILiveScout BuildLiveScoutFeed(ProviderFactory provider_factory, ILogInterceptor log_interceptor)
+        {
+            const string postfix = "LiveScout";
+            var protocol_provider = provider_factory.BuildLiveScoutProvider(m_config, ProtocolProviderType.LIVESCOUT, c => c.LiveScout, log_interceptor);
+            if (protocol_provider == null)
+            {
+                return null;
+            }
+            new LiveScoutResolver(m_container, ProtocolProviderType.LIVESCOUT, protocol_provider, m_config, m_config.LiveScout).RegisterAll(postfix);
+            m_feed_dispatchers.Add(m_container.Resolve<IFeedDispatcher>("IFeedDispatcher" + postfix));
+            m_connection_providers.Add(((AbstractProtocolProvider)protocol_provider).ConnectionProvider);
+            return m_container.Resolve<ILiveScout>("ILiveScout" + postfix);
         }
 
         private void CheckInitialized()

@@ -14,6 +14,10 @@ namespace Renlavan.SDK.ProtocolProviders.LiveScout.Client
     [XmlInclude(typeof(login))]
     [XmlInclude(typeof(servertime))]
     [XmlInclude(typeof(ct))]
+    [XmlInclude(typeof(matchlist))]
+    [XmlInclude(typeof(bookmatch))]
+    [XmlInclude(typeof(subscribe))]
+    [XmlInclude(typeof(unsubscribe))]
     public class ClientData : IProtocolRequest, IProtocolBase
     {
         /// <summary>

@@ -1,0 +1,40 @@
+using System;
+using System.Collections.Generic;
+using Renlavan.SDK.Common;
+using Renlavan.SDK.Common.Utils;
+
+namespace Renlavan.SDK.FeedProviders.LiveScout.MessageProcessing
+{
+    /// <summary>
+    /// Matches the server added to or changed in the match list on its own
+    /// </summary>
+    [Serializable]
+    public class MatchListUpdate : ScoutEntityBase
+    {
+        internal MatchListUpdate()
+        { }
+
+        /// <summary>The matches</summary>
+        public List<MatchUpdate> Matches { get; internal set; }
+
+        protected internal override Priority Priority => Priority.LOW;
+
+        /// <summary>
+        /// Gives the matches
+        /// </summary>
+        public override string ToString()
+        {
+            try
+            {
+                return new ToStringBuilder<MatchListUpdate>(this)
+                    .Append(m => m.Matches)
+                    .Append(base.ToString())
+                    .ToString();
+            }
+            catch (Exception)
+            {
+                return "Error at ToString()";
+            }
+        }
+    }
+}
