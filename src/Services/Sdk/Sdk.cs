@@ -92,6 +92,36 @@ namespace Renlavan.SDK.Services.Sdk
         public ILiveOdds LiveOdds { get; private set; }
 
         /// <summary>
+        /// Gets the BetPal feed, or null when it is not configured
+        /// </summary>
+        public ILiveOdds BetPal { get; private set; }
+
+        /// <summary>
+        /// Gets the LivePlex feed, or null when it is not configured
+        /// </summary>
+        public ILiveOdds LivePlex { get; private set; }
+
+        /// <summary>
+        /// Gets the Soccer Roulette feed, or null when it is not configured
+        /// </summary>
+        public ILiveOdds SoccerRoulette { get; private set; }
+
+        /// <summary>
+        /// Gets the Vbl feed, or null when it is not configured
+        /// </summary>
+        public ILiveOdds LiveOddsVbl { get; private set; }
+
+        /// <summary>
+        /// Gets the Vfl feed, or null when it is not configured
+        /// </summary>
+        public ILiveOdds LiveOddsVfl { get; private set; }
+
+        /// <summary>
+        /// Gets the Vto feed, or null when it is not configured
+        /// </summary>
+        public ILiveOdds LiveOddsVto { get; private set; }
+
+        /// <summary>
         /// Gets the Lcoo feed, or null when it is not configured
         /// </summary>
         public ILcoo Lcoo { get; private set; }
@@ -189,6 +219,18 @@ namespace Renlavan.SDK.Services.Sdk
                 var provider_factory = new ProviderFactory();
                 LiveOdds = BuildLiveOddsFeed<ILiveOdds>(provider_factory, ProtocolProviderType.LIVEODDS, c => c.LiveOdds, "LiveOdds", log_interceptor,
                     (provider, postfix) => new LiveOddsResolver(m_container, ProtocolProviderType.LIVEODDS, provider, m_config, m_config.LiveOdds).RegisterAll(postfix));
+                BetPal = BuildLiveOddsFeed<ILiveOdds>(provider_factory, ProtocolProviderType.LIVEODDS_BETPAL, c => c.BetPal, "BetPal", log_interceptor,
+                    (provider, postfix) => new LiveOddsBetpalResolver(m_container, ProtocolProviderType.LIVEODDS_BETPAL, provider, m_config, m_config.BetPal).RegisterAll(postfix));
+                LivePlex = BuildLiveOddsFeed<ILiveOdds>(provider_factory, ProtocolProviderType.LIVEODDS_LIVEPLEX, c => c.LivePlex, "LivePlex", log_interceptor,
+                    (provider, postfix) => new LiveOddsLivePlexResolver(m_container, ProtocolProviderType.LIVEODDS_LIVEPLEX, provider, m_config, m_config.LivePlex).RegisterAll(postfix));
+                SoccerRoulette = BuildLiveOddsFeed<ILiveOdds>(provider_factory, ProtocolProviderType.LIVEODDS_SOCCER_ROULETTE, c => c.SoccerRoulette, "SoccerRoulette", log_interceptor,
+                    (provider, postfix) => new LiveOddsSoccerRouletteResolver(m_container, ProtocolProviderType.LIVEODDS_SOCCER_ROULETTE, provider, m_config, m_config.SoccerRoulette).RegisterAll(postfix));
+                LiveOddsVbl = BuildLiveOddsFeed<ILiveOdds>(provider_factory, ProtocolProviderType.LIVEODDS_VBL, c => c.LiveOddsVbl, "LiveOddsVbl", log_interceptor,
+                    (provider, postfix) => new LiveOddsVblResolver(m_container, ProtocolProviderType.LIVEODDS_VBL, provider, m_config, m_config.LiveOddsVbl).RegisterAll(postfix));
+                LiveOddsVfl = BuildLiveOddsFeed<ILiveOdds>(provider_factory, ProtocolProviderType.LIVEODDS_VFL, c => c.LiveOddsVfl, "LiveOddsVfl", log_interceptor,
+                    (provider, postfix) => new LiveOddsVflResolver(m_container, ProtocolProviderType.LIVEODDS_VFL, provider, m_config, m_config.LiveOddsVfl).RegisterAll(postfix));
+                LiveOddsVto = BuildLiveOddsFeed<ILiveOdds>(provider_factory, ProtocolProviderType.LIVEODDS_VTO, c => c.LiveOddsVto, "LiveOddsVto", log_interceptor,
+                    (provider, postfix) => new LiveOddsVtoResolver(m_container, ProtocolProviderType.LIVEODDS_VTO, provider, m_config, m_config.LiveOddsVto).RegisterAll(postfix));
                 if (m_config.Lcoo.IsInitialized)
                 {
                     new LcooResolver(m_container, m_config, m_config.Lcoo, FeedConfig.LoggerData[FeedConfig.ServerType.LCOO], log_interceptor).RegisterAll("Lcoo");
@@ -298,6 +340,12 @@ namespace Renlavan.SDK.Services.Sdk
                 m_connection_providers.Clear();
                 m_live_odds_feeds.Clear();
                 LiveOdds = null;
+                BetPal = null;
+                LivePlex = null;
+                SoccerRoulette = null;
+                LiveOddsVbl = null;
+                LiveOddsVfl = null;
+                LiveOddsVto = null;
                 Lcoo = null;
                 LiveOddsVfc = null;
                 LiveOddsVhc = null;
