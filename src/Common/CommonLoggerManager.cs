@@ -2,6 +2,7 @@ using System;
 using log4net;
 
 [assembly: log4net.Config.Repository(Renlavan.SDK.Common.CommonLoggerManager.REPOSITORY_NAME)]
+[assembly: log4net.Config.XmlConfigurator(Watch = true)]
 
 namespace Renlavan.SDK.Common
 {
