@@ -3,6 +3,7 @@ using System.IO;
 using System.Reflection;
 using System.Xml;
 using Renlavan.SDK.Services.SdkConfiguration;
+using Xunit;
 
 namespace Renlavan.SDK.Tests
 {
@@ -16,10 +17,21 @@ namespace Renlavan.SDK.Tests
             var section = (SdkConfigurationSection)Activator.CreateInstance(typeof(SdkConfigurationSection), true);
             using (var reader = XmlReader.Create(new StringReader(xml)))
             {
+                reader.MoveToContent();
                 typeof(SdkConfigurationSection).GetMethod("DeserializeSection", BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(section, new object[] { reader });
             }
             return section;
         }
+    }
+
+    /// <summary>
+    /// Tests that change the whole process (its time zone, application domains) run alone, after the others:
+    /// Mono loads types wrongly when a domain is created while other threads load them.
+    /// </summary>
+    [CollectionDefinition(NAME, DisableParallelization = true)]
+    public class SerialCollection
+    {
+        public const string NAME = "serial";
     }
 }

@@ -21,11 +21,11 @@ namespace Renlavan.SDK.Common.Utils
         /// <returns></returns>
         public static double Lengthen(double num)
         {
-            // Shifting by half away from zero and then rounding gives the next integer away from
-            // zero for values with a fractional part. For example, 2.3 becomes 2.8, which rounds
-            // to 3, and -2.3 becomes -3. An exact integer lands on .5 and uses banker's rounding:
-            // 2 becomes 2.5, which rounds to 2, but 3 becomes 3.5, which rounds to 4.
-            return Math.Round(num + 0.5*Math.Sign(num));
+            // The magnitude is rounded up and the sign kept: 2.3 becomes 3, -2.3 becomes -3, and
+            // an exact integer stays as it is. (Shifting by half and rounding, as before, sent an
+            // exact integer to .5 and banker's rounding then moved odd ones only: 3 became 4 but 2
+            // stayed 2.)
+            return Math.Sign(num) * Math.Ceiling(Math.Abs(num));
         }
 
         /// <summary>
@@ -36,7 +36,7 @@ namespace Renlavan.SDK.Common.Utils
         public static decimal Lengthen(decimal num)
         {
             // This has the same behaviour as the double overload, using decimal arithmetic.
-            return Math.Round(num + 0.5m * Math.Sign(num));
+            return Math.Sign(num) * Math.Ceiling(Math.Abs(num));
         }
     }
 }

@@ -225,10 +225,15 @@ namespace Renlavan.SDK.Services.RateLimiter
             {
                 if (is_disposing)
                 {
-                    m_semaphore.Close();
-                    m_exit_timer.Dispose();
-
-                    m_is_disposed = true;
+                    // Under the lock the timer callback releases slots with, so a callback that
+                    // is running finishes first and a later one sees m_is_disposed; releasing a
+                    // closed semaphore aborts the whole process under Mono.
+                    lock (m_exit_times)
+                    {
+                        m_is_disposed = true;
+                        m_exit_timer.Dispose();
+                        m_semaphore.Close();
+                    }
                 }
             }
         }
@@ -252,6 +257,10 @@ namespace Renlavan.SDK.Services.RateLimiter
                 // exit the semaphore and dequeue the exit time.
                 lock (m_exit_times)
                 {
+                    if (m_is_disposed)
+                    {
+                        return;
+                    }
                     // One Release per recorded exit time keeps the semaphore count in step with
                     // the queue. The check uses a difference so TickCount rollover is handled.
                     while (m_exit_times.Count > 0)

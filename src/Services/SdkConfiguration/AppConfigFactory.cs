@@ -172,10 +172,20 @@ namespace Renlavan.SDK.Services.SdkConfiguration
                 {
                     try
                     {
-                        // RefreshSection is needed, or GetSection returns the cached section read
-                        // at startup.
-                        ConfigurationManager.RefreshSection(m_section_name);
-                        object config_section = ConfigurationManager.GetSection(m_section_name);
+                        // Read again the way the constructor reads it: OpenExeConfiguration parses
+                        // the file anew, while ConfigurationManager.GetSection keeps returning the
+                        // section cached at startup under Mono, even after RefreshSection.
+                        object config_section;
+                        try
+                        {
+                            config_section = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).GetSection(m_section_name);
+                        }
+                        catch (ArgumentException)
+                        {
+                            // web context, as in the constructor
+                            ConfigurationManager.RefreshSection(m_section_name);
+                            config_section = ConfigurationManager.GetSection(m_section_name);
+                        }
                         if (config_section == null)
                         {
                             g_log.Error(string.Format("App.config does not contain {0} section, using previous config version", m_section_name));

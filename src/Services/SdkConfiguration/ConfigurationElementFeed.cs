@@ -117,6 +117,22 @@ namespace Renlavan.SDK.Services.SdkConfiguration
         }
 
         /// <summary>
+        /// Refuses an element read from the file that leaves out a required attribute. The .NET
+        /// Framework does so itself, Mono does not, so the check is made here too.
+        /// </summary>
+        protected override void PostDeserialize()
+        {
+            base.PostDeserialize();
+            foreach (PropertyInformation property in ElementInformation.Properties)
+            {
+                if (property.IsRequired && property.ValueOrigin != PropertyValueOrigin.SetHere)
+                {
+                    throw new ConfigurationErrorsException(string.Format("Required attribute '{0}' not found.", property.Name));
+                }
+            }
+        }
+
+        /// <summary>
         /// Determines whether this instance is read only
         /// </summary>
         public override bool IsReadOnly()
