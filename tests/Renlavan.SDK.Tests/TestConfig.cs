@@ -5,6 +5,10 @@ using System.Xml;
 using Renlavan.SDK.Services.SdkConfiguration;
 using Xunit;
 
+// The tests run one after another: parallel runs now and then crash the Mono test host while it compiles a
+// test method, and starve the SDK's timers of thread-pool threads.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Renlavan.SDK.Tests
 {
     /// <summary>
