@@ -23,9 +23,9 @@ namespace Renlavan.SDK.Tests
         [Fact]
         public void DeliversTheEventsOfEachQueuedFile()
         {
-            var match = "<Match DalvemexMatchID=\"42\"><Fixture><EventInfo><EventDate>2024-06-01T16:00:00Z</EventDate></EventInfo>" +
+            var match = "<Match DalvemexMatchID=\"42\"><Fixture><EventInfo><EventDate>2024-06-01T16:00:00Z</EventDate><Off>0</Off></EventInfo>" +
                 "<DateInfo><MatchDate>2024-06-01 18:00:00</MatchDate></DateInfo><Competitors><Player1 ID=\"1\"><Text Language=\"BET\">Home FC</Text>" +
-                "<Text Language=\"de\">Heim FC</Text></Player1><Player2 ID=\"2\"><Text Language=\"BET\">Away FC</Text></Player2></Competitors></Fixture>" +
+                "<Text Language=\"de\">Heim FC</Text></Player1><Player2 ID=\"2\">Away FC</Player2></Competitors></Fixture>" +
                 "<MatchOdds><Bet OddsType=\"10\"><Odds OutCome=\"1\">1.85</Odds><Odds OutCome=\"X\">3.4</Odds></Bet></MatchOdds>" +
                 "<Probabilities><PR OddsType=\"10\"><P OutCome=\"1\">0.52</P></PR></Probabilities>" +
                 "<Result><W>1</W><ScoreInfo><Score Type=\"FT\">2:1</Score></ScoreInfo></Result>" +
@@ -45,10 +45,12 @@ namespace Renlavan.SDK.Tests
                 Assert.Equal(100, m.Tournament.Id);
                 Assert.Equal(new DateTime(2024, 6, 1, 8, 0, 0), m.MessageTime);
                 Assert.Equal(new DateTime(2024, 6, 1, 18, 0, 0), m.Fixture.EventInfo.EventDate);
+                Assert.True(m.Fixture.EventInfo.Active);
                 Assert.Equal(new DateTime(2024, 6, 1, 18, 0, 0), m.Fixture.DateInfo.MatchDate);
                 var home = m.Fixture.Competitors.Players.First();
                 Assert.Equal("Home FC", home.Name.International);
                 Assert.Equal("Heim FC", home.Name.GetTranslation("de"));
+                Assert.Equal("Away FC", m.Fixture.Competitors.Players.Last().Name.International);
                 Assert.Equal(new[] { "1:1.85", "X:3.4" }, m.Odds.Single().Odds.Select(o => o.OutCome + ":" + o.Value));
                 Assert.Equal("0.52", m.Probabilities.Single().OddsProbabilities.Single().Value);
                 Assert.Equal("1", m.Result.WinningOutcome.Outcome);

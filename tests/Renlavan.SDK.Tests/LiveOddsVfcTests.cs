@@ -35,6 +35,7 @@ namespace Renlavan.SDK.Tests
             var script = DATA + WAIT +
                 "push betstart <Match matchid=\"501\" active=\"1\" status=\"live\" betstatus=\"started\"/>\n" +
                 "push change <Match matchid=\"501\" active=\"1\" status=\"live\">" + ODDS + "</Match>\n" +
+                "push change <Match matchid=\"501\" active=\"1\" status=\"live\" score=\"1:0\"/>\n" +
                 "push betstop <Match matchid=\"501\" active=\"1\" status=\"live\" betstatus=\"stopped\"/>\n" +
                 "push clearbet <Match matchid=\"501\" active=\"1\" status=\"ended\">" + ODDS.Replace("active=\"1\">1.85", "active=\"1\" outcome=\"1\">1.85") + "</Match>\n" +
                 "push betstart <Outright id=\"900\" active=\"1\" status=\"live\" betstatus=\"started\"/>\n" +
@@ -62,6 +63,7 @@ namespace Renlavan.SDK.Tests
                 Assert.Equal(EventStatus.LIVE, alive.OutrightHeaders.Single().Status);
                 Assert.Equal(501, ((BetStart)vfc.Take("betstart")).EventHeader.Id);
                 Assert.Equal(1.85m, ((OddsChange)vfc.Take("change")).Odds.Single().OddsFields["1"].Value);
+                Assert.Empty(((OddsChange)vfc.Take("change")).Odds);
                 var stop = (BetStop)vfc.Take("betstop");
                 Assert.False(stop.IsArtificial);
                 Assert.Equal(EventBetStatus.STOPPED, stop.EventHeader.BetStatus);
@@ -159,8 +161,10 @@ namespace Renlavan.SDK.Tests
                 feed.OnBetStop += (s, e) => vfc.Add("betstop", e.BetStop);
                 feed.OnOutrightBetStop += (s, e) => vfc.Add("outright betstop", e.OutrightBetStop);
                 feed.OnConnectionUnstable += (s, e) => vfc.Add("unstable", e);
+                feed.OnConnectionStable += (s, e) => vfc.Add("stable", e);
                 SdkClass.Instance.Start();
 
+                vfc.Take("stable");
                 var stop = (BetStop)vfc.Take("betstop");
                 Assert.True(stop.IsArtificial);
                 Assert.Equal(501, stop.EventHeader.Id);
@@ -168,6 +172,12 @@ namespace Renlavan.SDK.Tests
                 Assert.True(outright_stop.IsArtifical);
                 Assert.Equal(900, outright_stop.OutrightHeader.Id);
                 vfc.Take("unstable");
+                // the connection is reported stable again only after the new login
+                vfc.Line("type=\"login\"");
+                vfc.Line("type=\"login\"");
+                object more;
+                Assert.False(vfc.TryTake("stable", out more));
+                vfc.Take("stable");
             }
         }
 

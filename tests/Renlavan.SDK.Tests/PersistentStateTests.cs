@@ -71,6 +71,9 @@ namespace Renlavan.SDK.Tests
             buffer.Write(new PersistentStateItem { Key = key, Value = new byte[] { 1 } });
             buffer.Flush();
             store.Fail = false;
+            // the batch whose write failed is written by the next flush
+            buffer.Flush();
+            Assert.Equal(new byte[] { 1 }, store.Items["LIVEODDS:k"].Value);
             buffer.Write(new PersistentStateItem { Key = key, Value = new byte[] { 2 } });
             buffer.Flush();
             store.Corrupt = true;

@@ -34,7 +34,7 @@ namespace Renlavan.SDK.Tests
                 "push betstop " + RACE + " betstatus=\"stopped\"/>\n" +
                 "push result " + RACE + "><Result><Competitor><Property position=\"2\" " + competitor + "/></Competitor><Competitor><Property position=\"1\"/></Competitor></Result></Race>\n" +
                 "push clearbet " + RACE + ">" + ODDS + "</Race>\n" +
-                "push meta <Raceday id=\"11\" active=\"1\" status=\"running\"><Properties><Property name=\"Raceday 3\" trackname=\"Ascot\"/></Properties></Raceday>" +
+                "push meta <Raceday id=\"11\" active=\"1\" status=\"running\"><Properties><Property name=\"Raceday 3\" trackname=\"Ascot\"><Name lang=\"de\">Ascot DE</Name></Property></Properties></Raceday>" +
                 RACE + "><Properties><Property race_number=\"4\"/></Properties><Competitors><Competitor><Property startbox=\"2\" " + competitor + "/></Competitor></Competitors></Race>\n";
             Run(feed_name, data, (feed, server, events) =>
             {
@@ -60,6 +60,7 @@ namespace Renlavan.SDK.Tests
                 var meta = (RaceMetaData)Received<MetaInfoEventArgs>(events).MetaInfo.MetaInfoDataContainer;
                 var raceday = meta.RaceDays.Single();
                 Assert.Equal(new object[] { 11, 3, "Ascot", EventStatus.RUNNING }, new object[] { raceday.Id, raceday.RaceDayNumber, raceday.TrackName.International, raceday.Status });
+                Assert.Equal(new[] { "de" }, feed.AvailableTranslations);
                 var race = meta.RaceHeaderInfos.Single();
                 Assert.Equal(new object[] { 101L, 4 }, new object[] { race.RaceHeader.Id, race.RaceInfo.RaceNumber });
                 Assert.Equal(2, race.RaceInfo.Competitors.Single().StartBox);

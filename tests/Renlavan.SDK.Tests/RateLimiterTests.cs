@@ -67,16 +67,18 @@ namespace Renlavan.SDK.Tests
 
             bucket.Dispatch(20);
             bucket.Dispatch(25);
+            bucket.Dispatch(26);
             Assert.Equal(new[] { 20 }, forwarded);
 
-            // 10 + 10 tokens do not cover the queued 25; 10 + 20 do
+            // 10 + 10 tokens do not cover the queued 25; 10 + 20 do, and the 26 behind it keeps its place
             Assert.Equal(20, bucket.FillBucket(10));
             Assert.Equal(new[] { 20 }, forwarded);
             Assert.Equal(15, bucket.FillBucket(20));
             Assert.Equal(new[] { 20, 25 }, forwarded);
 
-            // filling stops at the capacity
-            Assert.Equal(100, bucket.FillBucket(1000));
+            // filling stops at the capacity, then the 26 is forwarded
+            Assert.Equal(74, bucket.FillBucket(1000));
+            Assert.Equal(new[] { 20, 25, 26 }, forwarded);
         }
     }
 

@@ -234,8 +234,8 @@ namespace Renlavan.SDK.Services.PersistentStateBuffer
                         if (cache_item.Value.IsDirty)
                         {
                             client_items.Add(cache_item.Value.ToClientItem());
-                            // The flag is cleared before the write, so entries in a batch whose
-                            // write fails are left marked clean.
+                            // The flag is cleared before the write; the entries of a batch whose
+                            // write fails are marked dirty again, so the next flush retries them.
                             cache_item.Value.IsDirty = false;
                         }
                         // For example, 250 dirty entries with a batch size of 100 are written as
@@ -253,6 +253,10 @@ namespace Renlavan.SDK.Services.PersistentStateBuffer
                                     "Client exception caught during State.Write operation", ex);
                                 g_log.Error("Client exception caught during State.Write operation", ex);
                                 TestStatus = false;
+                                foreach (var client_item in client_items)
+                                {
+                                    m_cache[PersistentStateItemKey.FromClientKey(client_item.Key)].IsDirty = true;
+                                }
                             }
                             PerformTest(client_items);
                             // The same list instance is passed to every Write and emptied
@@ -272,6 +276,10 @@ namespace Renlavan.SDK.Services.PersistentStateBuffer
                                                               "Client exception caught during State.Write operation", ex);
                             g_log.Error("Client exception caught during State.Write operation", ex);
                             TestStatus = false;
+                            foreach (var client_item in client_items)
+                            {
+                                m_cache[PersistentStateItemKey.FromClientKey(client_item.Key)].IsDirty = true;
+                            }
                         }
                         PerformTest(client_items);
                     }

@@ -16,6 +16,7 @@ namespace Renlavan.SDK.Services.PriorityQueue
 		protected ISdkConfiguration m_config;
 		protected bool m_high_limit_reached;
 		protected bool m_low_limit_reached;
+		private readonly object m_limits_lock = new object();
 
 		private static readonly log4net.ILog g_log = Common.CommonLoggerManager.GetLogger(typeof(LimitedPriorityQueue));
 
@@ -121,30 +122,33 @@ namespace Renlavan.SDK.Services.PriorityQueue
 
 			// Watermarks are compared against count + 1, the size once this item is in. Example:
 			// with high 100 and count 99, 100 >= 100 raises HIGH.
-			int count = this.Count;
-			// High takes precedence. A queue that reaches high without having reached low sets
-			// only the high flag.
-			if (count + 1 >= m_config.Common.QueueHighWatermark)
+			lock (m_limits_lock)
 			{
-				if (!m_high_limit_reached)
+				int count = this.Count;
+				// High takes precedence. A queue that reaches high without having reached low sets
+				// only the high flag.
+				if (count + 1 >= m_config.Common.QueueHighWatermark)
 				{
-					// The flag is set even with no handler attached, so a handler added later does
-					// not see this crossing. The warning is logged only when a handler exists.
-					m_high_limit_reached = true;
-					if (OnLimits != null)
+					if (!m_high_limit_reached)
 					{
-						m_sdk_logger.LogAlert(log4net.Core.Level.Warn, string.Format("Msg queue {0} going over the HIGH watermark at {1} items", Name, count), null);
-						OnLimits(this, new Common.Interfaces.QueueLimitEventArgs(Name, Common.Interfaces.QueueLimitType.HIGH, Common.Interfaces.QueueLimitAction.REACHED, Count, count + 1));
+						// The flag is set even with no handler attached, so a handler added later does
+						// not see this crossing. The warning is logged only when a handler exists.
+						m_high_limit_reached = true;
+						if (OnLimits != null)
+						{
+							m_sdk_logger.LogAlert(log4net.Core.Level.Warn, string.Format("Msg queue {0} going over the HIGH watermark at {1} items", Name, count), null);
+							OnLimits(this, new Common.Interfaces.QueueLimitEventArgs(Name, Common.Interfaces.QueueLimitType.HIGH, Common.Interfaces.QueueLimitAction.REACHED, Count, count + 1));
+						}
 					}
 				}
-			}
-			else if (count + 1 >= m_config.Common.QueueLowWatermark && !m_low_limit_reached)
-			{
-				m_low_limit_reached = true;
-				if (OnLimits != null)
+				else if (count + 1 >= m_config.Common.QueueLowWatermark && !m_low_limit_reached)
 				{
-					m_sdk_logger.LogAlert(log4net.Core.Level.Warn, string.Format("Msg queue {0} going over the LOW watermark at {1} items", Name, count), null);
-					OnLimits(this, new Common.Interfaces.QueueLimitEventArgs(Name, Common.Interfaces.QueueLimitType.LOW, Common.Interfaces.QueueLimitAction.REACHED, Count, count + 1));
+					m_low_limit_reached = true;
+					if (OnLimits != null)
+					{
+						m_sdk_logger.LogAlert(log4net.Core.Level.Warn, string.Format("Msg queue {0} going over the LOW watermark at {1} items", Name, count), null);
+						OnLimits(this, new Common.Interfaces.QueueLimitEventArgs(Name, Common.Interfaces.QueueLimitType.LOW, Common.Interfaces.QueueLimitAction.REACHED, Count, count + 1));
+					}
 				}
 			}
 
@@ -157,46 +161,49 @@ namespace Renlavan.SDK.Services.PriorityQueue
 		/// </summary>
 		private void CheckDequeueLimits()
 		{
-			int count = this.Count;
-
-			if (m_high_limit_reached)
+			lock (m_limits_lock)
 			{
-				// From the high band, reaching low clears both flags in one step. Otherwise,
-				// reaching high clears only the high flag and reports LOW.
-				if (count + 1 <= m_config.Common.QueueLowWatermark)
-				{
-					m_sdk_logger.LogAlert(log4net.Core.Level.Warn, string.Format("Msg queue {0} dropped below LOW watermark at {1} items", Name, count), null);
-					if (OnLimits != null)
-					{
-						OnLimits(this, new Common.Interfaces.QueueLimitEventArgs(Name, Common.Interfaces.QueueLimitType.NORMAL, Common.Interfaces.QueueLimitAction.RETREATED, count + 1, count));
-					}
+				int count = this.Count;
 
-					m_high_limit_reached = false;
-					m_low_limit_reached = false;
+				if (m_high_limit_reached)
+				{
+					// From the high band, reaching low clears both flags in one step. Otherwise,
+					// reaching high clears only the high flag and reports LOW.
+					if (count + 1 <= m_config.Common.QueueLowWatermark)
+					{
+						m_sdk_logger.LogAlert(log4net.Core.Level.Warn, string.Format("Msg queue {0} dropped below LOW watermark at {1} items", Name, count), null);
+						if (OnLimits != null)
+						{
+							OnLimits(this, new Common.Interfaces.QueueLimitEventArgs(Name, Common.Interfaces.QueueLimitType.NORMAL, Common.Interfaces.QueueLimitAction.RETREATED, count + 1, count));
+						}
+
+						m_high_limit_reached = false;
+						m_low_limit_reached = false;
+					}
+					else if (count + 1 <= m_config.Common.QueueHighWatermark)
+					{
+						m_sdk_logger.LogAlert(log4net.Core.Level.Warn, string.Format("Msg queue {0} dropped below HIGH watermark at {1} items", Name, count), null);
+						if (OnLimits != null)
+						{
+							OnLimits(this, new Common.Interfaces.QueueLimitEventArgs(Name, Common.Interfaces.QueueLimitType.LOW, Common.Interfaces.QueueLimitAction.RETREATED, count + 1, count));
+						}
+
+						m_high_limit_reached = false;
+					}
 				}
-				else if (count + 1 <= m_config.Common.QueueHighWatermark)
+				else if (m_low_limit_reached)
 				{
-					m_sdk_logger.LogAlert(log4net.Core.Level.Warn, string.Format("Msg queue {0} dropped below HIGH watermark at {1} items", Name, count), null);
-					if (OnLimits != null)
+					if (count + 1 <= m_config.Common.QueueLowWatermark)
 					{
-						OnLimits(this, new Common.Interfaces.QueueLimitEventArgs(Name, Common.Interfaces.QueueLimitType.LOW, Common.Interfaces.QueueLimitAction.RETREATED, count + 1, count));
-					}
+						m_sdk_logger.LogAlert(log4net.Core.Level.Warn, string.Format("Msg queue {0} dropped below LOW watermark at {1} items", Name, count), null);
+						if (OnLimits != null)
+						{
+							OnLimits(this, new Common.Interfaces.QueueLimitEventArgs(Name, Common.Interfaces.QueueLimitType.NORMAL, Common.Interfaces.QueueLimitAction.RETREATED, count + 1, count));
+						}
 
-					m_high_limit_reached = false;
-				}
-			}
-			else if (m_low_limit_reached)
-			{
-				if (count + 1 <= m_config.Common.QueueLowWatermark)
-				{
-					m_sdk_logger.LogAlert(log4net.Core.Level.Warn, string.Format("Msg queue {0} dropped below LOW watermark at {1} items", Name, count), null);
-					if (OnLimits != null)
-					{
-						OnLimits(this, new Common.Interfaces.QueueLimitEventArgs(Name, Common.Interfaces.QueueLimitType.NORMAL, Common.Interfaces.QueueLimitAction.RETREATED, count + 1, count));
+						m_high_limit_reached = false;
+						m_low_limit_reached = false;
 					}
-
-					m_high_limit_reached = false;
-					m_low_limit_reached = false;
 				}
 			}
 		}

@@ -102,8 +102,6 @@ namespace Renlavan.SDK.Services.RateLimiter
             m_queue_size = queue_size;
             if (queue_size > 0)
             {
-                // One slot above the limit, since TryToDispatch puts back an item it had already
-                // taken out.
                 m_overflow_queue = new Queue<T>(queue_size + 1);
                 // Starts with all slots free, so up to queue_size callers enqueue without
                 // blocking.
@@ -307,9 +305,8 @@ namespace Renlavan.SDK.Services.RateLimiter
                     }
                     lock (m_overflow_queue)
                     {
-                        // The item is taken out before its cost is known; if it does not fit it is
-                        // put back at the end below.
-                        obj = m_overflow_queue.Dequeue();
+                        // The head is only looked at here; it is taken out when it is forwarded.
+                        obj = m_overflow_queue.Peek();
                     }
                     int byte_count = 0;
                     // A missing size callback gives a cost of zero, so the item is forwarded
@@ -323,15 +320,19 @@ namespace Renlavan.SDK.Services.RateLimiter
                         g_log.Warn("m_size_callback was null");
                     }
                     int bucket_size_before_send = m_bucket_size;
-                    // Not enough tokens: stop, and re-enqueue the item after the loop.
+                    // Not enough tokens: stop, and leave the item at the head.
                     if (bucket_size_before_send < byte_count)
                     {
-                        break;
+                        return;
                     }
 
                     if (m_forward_callback == null)
                     {
                         throw new NullReferenceException();
+                    }
+                    lock (m_overflow_queue)
+                    {
+                        m_overflow_queue.Dequeue();
                     }
                     try
                     {
@@ -356,12 +357,6 @@ namespace Renlavan.SDK.Services.RateLimiter
                         }
                         return;
                     }
-                }
-                // Puts back the item that did not fit; this moves it behind any items still
-                // waiting.
-                lock (m_overflow_queue)
-                {
-                    m_overflow_queue.Enqueue(obj);
                 }
             }
         }

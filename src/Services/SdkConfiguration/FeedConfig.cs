@@ -211,7 +211,7 @@ namespace Renlavan.SDK.Services.SdkConfiguration
                 },
                 {
                     ServerType.LIVEODDS_VFL_TEST,
-                    new ConnectionData { ServerAliveMsgTimeout = TimeSpan.FromSeconds(20), Hostname = "virtualstaging2.feeds.example", Port = 1981, UseSSL = false}
+                    new ConnectionData { ServerAliveMsgTimeout = TimeSpan.FromSeconds(20), Hostname = "virtualstaging2.feeds.example", Port = 1981, UseSSL = true, CipherSettings = new CipherSettings() }
                 },
                 {
                     ServerType.LIVEODDS, 

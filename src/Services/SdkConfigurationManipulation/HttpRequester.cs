@@ -283,6 +283,7 @@ namespace Renlavan.SDK.Services.SdkConfigurationManipulation
                 http_request.UserAgent = string.Format("BookmakerSDK-{0}", Uri.EscapeDataString(CommonUtils.GetVersion(GetType())));
                 http_request.Method = HTTP_METHOD;
                 http_request.ContentType = "application/json";
+                http_request.ServerCertificateValidationCallback = ValidateServerCertificate;
                 // The configured TimeSpan is rounded to whole milliseconds, for example 2.5 s
                 // becomes 2500.
                 http_request.Timeout = (int)Math.Round(m_config.Dynamic.HttpResponseTimeout.TotalMilliseconds);
@@ -346,7 +347,7 @@ namespace Renlavan.SDK.Services.SdkConfigurationManipulation
             try
             {
                 // A zero timeout means the tick is skipped, not queued, while GetNewConfig holds
-                // the mutex. In that case the timer is not re-armed, so periodic fetching stops.
+                // the mutex. In that case the timer is re-armed with its last interval.
                 if (m_mutex.WaitOne(0))
                 {
                     try
@@ -368,6 +369,7 @@ namespace Renlavan.SDK.Services.SdkConfigurationManipulation
                 else
                 {
                     g_log.Warn("Timer elapsed while another thing is already running");
+                    m_timer.Start();
                 }
             }
             catch (Exception ex)

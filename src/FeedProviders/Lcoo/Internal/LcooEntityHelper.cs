@@ -312,16 +312,10 @@ namespace Renlavan.SDK.FeedProviders.Lcoo.Internal
             if (event_info == null)
                 return null;
             EventInfoEntity _dest_object = new EventInfoEntity();
-            // Active is set only when Off is specified: 0 means false and any other value means
-            // true. If Off is unspecified, Active keeps its default. BuildStatusInfo uses the
-            // opposite sense, IsActive being true when Off is 0.
+            // Active is set only when Off is specified: Off 0 means active and any other value
+            // switched off, as in BuildStatusInfo. If Off is unspecified, Active keeps its default.
             if (event_info.OffSpecified)
-            {
-                if (event_info.Off != 0)
-                    _dest_object.Active = true;
-                else
-                    _dest_object.Active = false;
-            }
+                _dest_object.Active = event_info.Off == 0;
             if (event_info.TournamentIdSpecified)
                 _dest_object.TournamentId = event_info.TournamentId;
             if (event_info.EventDate != null)
@@ -929,10 +923,8 @@ namespace Renlavan.SDK.FeedProviders.Lcoo.Internal
             PlayerEntity entity = new PlayerEntity();
             entity.Id = id;
             entity.SuperId = superid;
-            // The callers in this class always pass a non-null list, so the plain value is used
-            // only by other callers that pass null texts. An empty list leaves Name unset, even
-            // when a value is present.
-            if (texts == null && value != null)
+            // The plain value is used when there are no texts (a null or empty list).
+            if ((texts == null || texts.Count == 0) && value != null)
                 entity.Name = new LocalizedString(value);
             else if (texts != null)
             {

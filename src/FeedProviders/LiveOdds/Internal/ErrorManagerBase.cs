@@ -60,6 +60,11 @@ namespace Renlavan.SDK.FeedProviders.LiveOdds.Internal
         private bool m_first_alive;
 
         /// <summary>
+        /// Counts the connects and disconnects, so a delayed alive analysis can tell its connection is gone
+        /// </summary>
+        private int m_connection_nr;
+
+        /// <summary>
         /// Initializes a new instance of the <see cref="ErrorManagerBase"/> class
         /// </summary>
         /// <param name="feed_monitor">The feed monitor whose reports are watched</param>
@@ -103,6 +108,7 @@ namespace Renlavan.SDK.FeedProviders.LiveOdds.Internal
             {
                 lock (m_lock)
                 {
+                    m_connection_nr++;
                     HandleDisconnect(time);
                 }
             };
@@ -204,6 +210,7 @@ namespace Renlavan.SDK.FeedProviders.LiveOdds.Internal
         {
             lock (m_lock)
             {
+                m_connection_nr++;
                 IsConnectionStable = false;
                 m_first_alive = false;
                 m_request_and_responses.Clear();
@@ -234,15 +241,21 @@ namespace Renlavan.SDK.FeedProviders.LiveOdds.Internal
 
         /// <summary>
         /// Analyses an alive message ErrorRecoveryDelay after it was received (so that messages sent
-        /// before it have arrived), then recovers the events out of sync or reports a stable connection
+        /// before it have arrived), then recovers the events out of sync or reports a stable connection;
+        /// an alive of a connection that has since been lost is not analysed
         /// </summary>
         private void DelayedAliveAnalysis(Alive alive)
         {
+            int connection_nr = m_connection_nr;
             Task.Factory.StartNew(() =>
             {
                 Thread.Sleep(m_live_odds_config.ErrorRecoveryDelay);
                 lock (m_lock)
                 {
+                    if (connection_nr != m_connection_nr)
+                    {
+                        return;
+                    }
                     m_first_alive = true;
                     AnalyzeAlive(alive);
                     if (!m_bad_events.Any())

@@ -95,10 +95,25 @@ namespace Renlavan.SDK.FeedProviders.LiveOdds.Internal
 
         protected override void ConsiderMetaTranslations(MetaInfo meta)
         {
+            // The cast throws if the container is not race meta data.
             var race_meta = (RaceMetaData)meta.MetaInfoDataContainer;
-            // The cast throws if the container is not race meta data; the language list is emptied
-            // either way.
-            m_meta_translation_languages.Clear();
+            var names = new List<LocalizedString>();
+            foreach (var race_day in race_meta.RaceDays)
+            {
+                names.AddRange(new[] { race_day.Name, race_day.TrackName });
+            }
+            foreach (var race_info in race_meta.RaceHeaderInfos.Select(h => h.RaceInfo))
+            {
+                names.AddRange(new[] { race_info.Distance, race_info.DistanceName, race_info.TrackName });
+            }
+            lock (m_meta_translation_languages)
+            {
+                m_meta_translation_languages.Clear();
+                foreach (var name in names.Where(n => n != null))
+                {
+                    m_meta_translation_languages.UnionWith(name.AvailableTranslationLanguages);
+                }
+            }
         }
 
         protected virtual void SetActiveEvents(Alive alive)

@@ -278,12 +278,8 @@ namespace Renlavan.SDK.FeedProviders.LiveOdds.Internal
             // First() cannot fail here: WriteSingleHeaderEventValues has already thrown unless
             // Match holds exactly one element. That call must therefore stay first.
             var vfcMatch = record.Match.First();
-            // A match with a null or empty odds list leaves entity.Odds at its default rather than
-            // setting an empty list.
-            if (vfcMatch.Odds != null && vfcMatch.Odds.Any())
-            {
-                entity.Odds = vfcMatch.Odds.Select(createOddsEntity).ToList();
-            }
+            // A match without odds gives an empty list, never null.
+            entity.Odds = vfcMatch.Odds != null ? vfcMatch.Odds.Select(createOddsEntity).ToList() : new List<EventOdds>();
         }
 
         private void WriteSingleHeaderEventValues(SingleHeaderEvent entity, DalvemexLiveOdds record, DalvemexLiveOddsStatus requiredStatus)
