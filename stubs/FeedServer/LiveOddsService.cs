@@ -26,7 +26,8 @@
 //   current              replystart, the last pushed message of each requested event (else its event
 //                        line), replyend; all with replytype="current" and replynr = the requestnr
 //   error                replystart, the pushed messages of each requested event with msgfrom <= msgnr
-//                        <= msgto, replyend; all with replytype="error" and replynr = the requestnr
+//                        <= msgto, each with its own msgnr, replyend; all with replytype="error" and
+//                        replynr = the requestnr
 //   scoreandcardsummary  the Score and Card elements of each requested event's pushed messages
 //   other types          only printed
 using System;
@@ -80,7 +81,7 @@ namespace FeedServer
                 {
                     int msgnr;
                     if (!push)
-                        msgnr = m_msgnr.GetOrAdd(key, 0);
+                        msgnr = (int?)element.Attribute("msgnr") ?? m_msgnr.GetOrAdd(key, 0);
                     else if (element.Attribute("msgnr") != null)
                         msgnr = m_msgnr[key] = (int)element.Attribute("msgnr");
                     else

@@ -78,10 +78,10 @@ namespace Renlavan.SDK.Tests
                 "meta <Raceday id=\"11\" active=\"1\" status=\"running\"><Properties><Property starttime=\"" + now + "\"/></Properties></Raceday>\n" +
                 "meta " + RACE + "><Properties><Property starttime=\"" + now + "\"/></Properties><Competitors/></Race>\n" +
                 "meta <Race id=\"102\" parentid=\"11\" active=\"1\" status=\"not_started\"><Properties><Property starttime=\"" + (now + 86400000L) + "\"/></Properties><Competitors/></Race>\n" +
-                "wait 2000\npush change " + RACE + ">" + ODDS + "</Race>\n";
+                "wait 2000\npush change " + RACE + ">" + ODDS + "</Race>\npush change " + RACE + ">" + ODDS + "</Race>\n";
             Run(feed_name, data, (feed, server, events) =>
             {
-                Received<OddsChangeEventArgs>(events);
+                Received<OddsChangeEventArgs>(events, e => e.OddsChange.Msgnr == 2);
 
                 long nr = feed.GetEventList(DateTime.UtcNow.AddHours(-1), DateTime.UtcNow.AddHours(1));
                 Assert.NotNull(server.WaitForLine(l => l.Contains("type=\"meta\"") && l.Contains("requestnr=\"" + nr + "\"") && l.Contains("metafrom=")));
@@ -102,7 +102,8 @@ namespace Renlavan.SDK.Tests
 
                 nr = feed.GetEventMessages(101, 1, 5);
                 Assert.NotNull(server.WaitForLine(l => l.Contains("type=\"error\"") && l.Contains("requestnr=\"" + nr + "\"") && l.Contains("msgto=\"5\"")));
-                Assert.Equal(1, Received<EventDataReceivedEventArgs>(events, e => e.Key == nr).EventData.Cast<OddsChange>().Single().Msgnr);
+                // each replayed message keeps the number it was pushed with
+                Assert.Equal(new long?[] { 1, 2 }, Received<EventDataReceivedEventArgs>(events, e => e.Key == nr).EventData.Cast<OddsChange>().Select(o => o.Msgnr));
 
                 Assert.Throws<ArgumentOutOfRangeException>(() => feed.GetEventList(DateTime.UtcNow, DateTime.UtcNow.AddHours(-1)));
             });
