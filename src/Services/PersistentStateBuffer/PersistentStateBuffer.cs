@@ -253,10 +253,7 @@ namespace Renlavan.SDK.Services.PersistentStateBuffer
                                     "Client exception caught during State.Write operation", ex);
                                 g_log.Error("Client exception caught during State.Write operation", ex);
                                 TestStatus = false;
-                                foreach (var client_item in client_items)
-                                {
-                                    m_cache[PersistentStateItemKey.FromClientKey(client_item.Key)].IsDirty = true;
-                                }
+                                MarkDirty(client_items);
                             }
                             PerformTest(client_items);
                             // The same list instance is passed to every Write and emptied
@@ -276,10 +273,7 @@ namespace Renlavan.SDK.Services.PersistentStateBuffer
                                                               "Client exception caught during State.Write operation", ex);
                             g_log.Error("Client exception caught during State.Write operation", ex);
                             TestStatus = false;
-                            foreach (var client_item in client_items)
-                            {
-                                m_cache[PersistentStateItemKey.FromClientKey(client_item.Key)].IsDirty = true;
-                            }
+                            MarkDirty(client_items);
                         }
                         PerformTest(client_items);
                     }
@@ -288,6 +282,18 @@ namespace Renlavan.SDK.Services.PersistentStateBuffer
             catch (Exception ex)
             {
                 g_log.Error("Unhandled exception caught in PersistenStateBuffer.FlushTimerHandler", ex);
+            }
+        }
+
+        /// <summary>
+        /// Marks the cached entries of a batch whose write failed dirty again, so the next flush retries
+        /// them; called with m_lock held
+        /// </summary>
+        private void MarkDirty(IEnumerable<ClientPersistentStateItem> client_items)
+        {
+            foreach (var client_item in client_items)
+            {
+                m_cache[PersistentStateItemKey.FromClientKey(client_item.Key)].IsDirty = true;
             }
         }
 
