@@ -201,7 +201,8 @@ namespace Renlavan.SDK.Common.Utils
                         // An all-uppercase search word that matched nothing is retried in
                         // lowercase. On the retry, the same stricter-to-looser order applies.
                         if (matches_nospace_nowhitespace == 0 &&
-                            tuple.Item1.Equals(tuple.Item1.ToUpper(CultureInfo.InvariantCulture)))
+                            tuple.Item1.Equals(tuple.Item1.ToUpper(CultureInfo.InvariantCulture)) &&
+                            !tuple.Item1.Equals(tuple.Item1.ToLowerInvariant()))
                         {
                             return Replace(str,
                                 new Tuple<string, string, bool>(tuple.Item1.ToLowerInvariant(), tuple.Item2, tuple.Item3));
