@@ -618,15 +618,17 @@ namespace Renlavan.SDK.ConnectionProviders
             // Timeouts start from ServerAliveMsgTimeout so the TCP connect and the SSL handshake
             // cannot block forever. They are replaced by the send and receive timeouts once the
             // stream is ready.
-            stream_wrapper.TcpClient.SendTimeout = (int)ConnectionData.ServerAliveMsgTimeout.TotalMilliseconds;
-            stream_wrapper.TcpClient.ReceiveTimeout = (int)ConnectionData.ServerAliveMsgTimeout.TotalMilliseconds;
+            int alive_timeout_ms = ConnectionData.ServerAliveMsgTimeout == TimeSpan.MaxValue ? Timeout.Infinite : (int)ConnectionData.ServerAliveMsgTimeout.TotalMilliseconds;
+            // a socket takes 0, not Timeout.Infinite, for no timeout
+            stream_wrapper.TcpClient.SendTimeout = Math.Max(alive_timeout_ms, 0);
+            stream_wrapper.TcpClient.ReceiveTimeout = Math.Max(alive_timeout_ms, 0);
             if (use_ssl)
             {
                 SslStream ssl_stream = new SslStream(stream_wrapper.TcpClient.GetStream(), false, new RemoteCertificateValidationCallback(this.ValidateServerCertificate), null);
                 try
                 {
-                    ssl_stream.ReadTimeout = (int)ConnectionData.ServerAliveMsgTimeout.TotalMilliseconds;
-                    ssl_stream.WriteTimeout = (int)ConnectionData.ServerAliveMsgTimeout.TotalMilliseconds;
+                    ssl_stream.ReadTimeout = alive_timeout_ms;
+                    ssl_stream.WriteTimeout = alive_timeout_ms;
                     ssl_stream.AuthenticateAsClient(hostname);
 
                     this.VerifySslStrength(ssl_stream);
