@@ -85,9 +85,9 @@ namespace Renlavan.SDK.FeedProviders.LiveOdds.Internal
             if (sdk_logger == null) throw new ArgumentNullException("sdk_logger");
             if (request_producer == null) throw new ArgumentNullException("request_producer");
 
-            // The provider counts as started from construction on, so GetAllBetTypes and
-            // GetBetType pass their start check without an explicit Start call.
-            m_is_started = true;
+            // The provider is not started until Start is called, so GetAllBetTypes and
+            // GetBetType fail their start check before that.
+            m_is_started = false;
             m_sdk_logger = sdk_logger;
             m_sdk = base_sdk;
 
@@ -193,8 +193,8 @@ namespace Renlavan.SDK.FeedProviders.LiveOdds.Internal
         /// <exception cref="NotStartedException"></exception>
         public BetValue[] GetAllBetTypes()
         {
-            // This throws only after the provider has been marked as not started; construction
-            // alone marks it as started.
+            // This throws while the provider is not started; construction alone does not mark it
+            // as started.
             if (!m_is_started)
             {
                 throw new NotStartedException("You need to call Start first");
