@@ -385,7 +385,7 @@ namespace Renlavan.SDK.FeedProviders.LiveOdds.Internal
                     type = BookmakerStatusType.error,
                     msgfrom = (int) (from ?? 1),
                     msgfromSpecified = true,
-                    msgto = (int) (to ?? Int64.MaxValue),
+                    msgto = (int) (to ?? Int32.MaxValue),
                     msgtoSpecified = true,
                     bookmakerid = (int) m_proto_provider.ProtocolData.BookmakerId,
                     Items = new[] { new Match { matchid = (int)event_id } }
