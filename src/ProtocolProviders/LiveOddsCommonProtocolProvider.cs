@@ -376,7 +376,7 @@ namespace Renlavan.SDK.ProtocolProviders
             CommonUtils.EnsureDifferentThread(!is_blocking, () =>
             {
                 // A ttl of zero or less allows unlimited retries by time alone. Zero ttl still
-                // exits through the throw below when the call is non-blocking.
+                // exits after one attempt below, throwing when the call is non-blocking.
                 while (ttl <= TimeSpan.Zero || (DateTime.UtcNow <= first + ttl))
                 {
                     // Login is sent before the connected flag is set, because that flag is only
@@ -397,6 +397,7 @@ namespace Renlavan.SDK.ProtocolProviders
 
                         if (!is_blocking)
                             throw new DisconnectedStateException();
+                        return;
                     }
 
                     Thread.Sleep(WAIT_TIME);
