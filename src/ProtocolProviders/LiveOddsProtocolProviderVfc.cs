@@ -51,7 +51,7 @@ namespace Renlavan.SDK.ProtocolProviders
 
         public override ProtocolProviderType Type
         {
-            get { return ProtocolProviderType.LIVEODDS_VHC; }
+            get { return ProtocolProviderType.LIVEODDS_VFC; }
         }
 
         #endregion
