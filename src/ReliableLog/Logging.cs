@@ -42,6 +42,7 @@ namespace Renlavan.SDK.ReliableLog
         /// change.
         /// </summary>
         public static int NumAppenders { get; internal set; }
+        private static ILogInterceptor g_last_interceptor;
 
         public static void Init(ILogInterceptor interceptor)
         {
@@ -58,6 +59,8 @@ namespace Renlavan.SDK.ReliableLog
                         g_log.Error("log4net not automatically configured.Check AssemblyInfo.cs for - [assembly: log4net.Config.XmlConfigurator(Watch=true)]");
                     }
                     CheckNumAppenders();
+                    g_last_interceptor = interceptor;
+                    ((log4net.Repository.Hierarchy.Hierarchy)log4net.LogManager.GetRepository("SdkLogRepository")).ConfigurationChanged -= OnConfigChanged;
                     ((log4net.Repository.Hierarchy.Hierarchy)log4net.LogManager.GetRepository("SdkLogRepository")).ConfigurationChanged += OnConfigChanged;
 
                     // Install interception at level of IO layout
@@ -102,7 +105,7 @@ namespace Renlavan.SDK.ReliableLog
             lock (g_lock)
             {
                 g_log.Info("Logging configuration was changed");
-                CheckNumAppenders();
+                Init(g_last_interceptor);
             }
         }
         private static readonly ILog g_log = Common.CommonLoggerManager.GetLogger(typeof(Logging));
