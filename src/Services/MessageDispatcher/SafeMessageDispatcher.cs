@@ -112,6 +112,12 @@ namespace Renlavan.SDK.Services.MessageDispatcher
         {
             if (m_is_started) { return; }
 
+            // a thread left running after a failed join must exit before the stop event is reset
+            if (m_dispatcher_thread != null && m_dispatcher_thread.IsAlive)
+            {
+                m_dispatcher_thread.Join();
+            }
+
             m_stop_evt.Reset();
 
             // start dispatcher thread
