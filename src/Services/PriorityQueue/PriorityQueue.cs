@@ -93,7 +93,9 @@ namespace Renlavan.SDK.Services.PriorityQueue
 			{
 				m_queues.ForEach(q => q.Clear());
 
-				m_item_sema = new SemaphoreSlim(0, Int32.MaxValue);
+				while (m_item_sema.Wait(0))
+				{
+				}
 			}
 		}
 
