@@ -63,7 +63,9 @@ namespace Renlavan.SDK.Services.PriorityQueue
 			lock (m_lock)
 			{
 				m_queue.Clear();
-				m_item_sema = new SemaphoreSlim(0, int.MaxValue);
+				while (m_item_sema.Wait(0))
+				{
+				}
 			}
 		}
 
