@@ -186,6 +186,15 @@ namespace Renlavan.SDK.Services.MessageDispatcher
 
             g_log.Info("Starting MessageDispatcher");
 
+            lock (m_dispatchers)
+            {
+                // threads left running after a failed join must exit before the stop event is reset
+                foreach (var dispatcher in m_dispatchers)
+                {
+                    dispatcher.Join();
+                }
+            }
+
             // The stop event is reset before threads are created; otherwise a new thread would see
             // the earlier Stop signal and exit at once.
             m_stop_evt.Reset();
@@ -195,7 +204,6 @@ namespace Renlavan.SDK.Services.MessageDispatcher
 
             lock (m_dispatchers)
             {
-                //Threads could be running already...
                 m_dispatchers.Clear();
                 for (var i = 0; i < m_num_dispatchers; i++)
                 {
