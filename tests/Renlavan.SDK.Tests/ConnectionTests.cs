@@ -73,6 +73,33 @@ namespace Renlavan.SDK.Tests
             }
         }
 
+        [Fact]
+        public void AnUnlimitedServerAliveTimeoutStillConnects()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var data = Data(listener, false);
+            data.ServerAliveMsgTimeout = TimeSpan.MaxValue;
+            var provider = new TcpConnectionProvider(ProtocolProviderType.LIVEODDS, new SafeSdkLogger(), data);
+            var events = new BlockingCollection<string>();
+            provider.OnConnected += time => events.Add("connected");
+            try
+            {
+                provider.Start();
+                using (var server = Accept(listener, false))
+                {
+                    Assert.Equal("connected", Next(events));
+                    Assert.True(provider.SendMessage("<login/>"));
+                    Assert.Equal("<login/>", server.ReadLine());
+                }
+            }
+            finally
+            {
+                provider.Stop(null);
+                listener.Stop();
+            }
+        }
+
         private static void RunExchange(bool use_ssl)
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);

@@ -146,6 +146,10 @@ namespace Renlavan.SDK.Tests
                 var messages = (EventDataReceivedEventArgs)vfc.Take("messages");
                 Assert.Equal(nr, messages.Key);
                 Assert.Equal(OddsStatus.CHANGE, messages.EventData.Single().Status);
+                // without an upper bound the request asks up to the highest message number
+                nr = feed.GetEventMessages(501, 2, null);
+                Assert.Contains("msgto=\"" + int.MaxValue + "\"", vfc.Line("type=\"error\""));
+                Assert.Equal(nr, ((EventDataReceivedEventArgs)vfc.Take("messages")).Key);
 
                 var refused = Assert.Throws<ArgumentException>(() => feed.GetOutrightStatus(new long[0]));
                 Assert.Equal("outright_ids", refused.ParamName);

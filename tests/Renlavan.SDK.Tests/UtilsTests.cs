@@ -17,6 +17,9 @@ namespace Renlavan.SDK.Tests
 
             Assert.Equal("Over 3.5 goals", clone.International);
             Assert.Equal("Über 3.5 Tore", clone.GetTranslation("de"));
+            // a changed number that the translation spells out is left as it is
+            Assert.Equal("Über zweieinhalb Tore",
+                Localized("Over 2.5 goals", "de", "Über zweieinhalb Tore").CloneWithValueReplacement("Over 3.5 goals", false).GetTranslation("de"));
         }
 
         [Fact]
