@@ -674,11 +674,10 @@ namespace Renlavan.SDK.FeedProviders.LiveOdds.Internal
 
             var current_request = m_request_producer.SendCurrentRequest(VirtualGameId, events);
             // Registered before any reply arrives, so IsMyRequest recognizes the reply start.
-            // Dictionary Add throws if the request number is already registered.
             m_request_and_responses.Add(current_request, new List<SingleHeaderEvent>());
             foreach (var event_id in events)
             {
-                // Add throws if an event still has an unexpired mapping from an earlier request.
+                // Add replaces an unexpired mapping from an earlier request.
                 m_event_ids_to_request_id.Add(event_id, current_request);
             }
 

@@ -216,8 +216,7 @@ namespace Renlavan.SDK.FeedProviders.LiveOdds.Internal
             // request.
             sub_events.AddRange(sub_out);
 
-            // Add throws on a duplicate request id or a wrapper already waiting on a request, so
-            // ids must be unique and bad_events must exclude pending items.
+            // Add replaces the entry of a request id or a wrapper already waiting on a request.
             m_request_and_responses.Add(request_id, new List<OddsEntityBase>());
 
             foreach (var event_wrapper in sub_events)
