@@ -61,7 +61,7 @@ namespace Renlavan.SDK.FeedProviders.Lcoo.Internal
             // entity built from this message.
             if (orig.feedtype != null)
             {
-                feedType  = (FeedType)CommonUtils.ConvertEnumByName<FeedType>(orig.feedtype);
+                feedType  = CommonUtils.ConvertEnumByName<FeedType>(orig.feedtype);
             }
 
             foreach (Sport sp in sports.Sport)

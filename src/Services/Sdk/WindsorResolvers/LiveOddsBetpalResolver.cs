@@ -64,7 +64,7 @@ namespace Renlavan.SDK.Services.Sdk.WindsorResolvers
             ((LiveOddsFeedProviderBetPal)new_object).RegisterMessageDispatcher(m_container.Resolve<IMessageDispatcher>());
 
             // ReSharper disable once SuspiciousTypeConversion.Global - allowing the ALO feed to push messages downstream
-            ((IErrorManager)errorManager).RegisterMessageDispatcher(m_container.Resolve<IMessageDispatcher>());
+            errorManager.RegisterMessageDispatcher(m_container.Resolve<IMessageDispatcher>());
         }
     }
 }
