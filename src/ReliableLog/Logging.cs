@@ -60,8 +60,9 @@ namespace Renlavan.SDK.ReliableLog
                     }
                     CheckNumAppenders();
                     g_last_interceptor = interceptor;
-                    ((log4net.Repository.Hierarchy.Hierarchy)log4net.LogManager.GetRepository("SdkLogRepository")).ConfigurationChanged -= OnConfigChanged;
-                    ((log4net.Repository.Hierarchy.Hierarchy)log4net.LogManager.GetRepository("SdkLogRepository")).ConfigurationChanged += OnConfigChanged;
+                    var repository = (log4net.Repository.Hierarchy.Hierarchy)log4net.LogManager.GetRepository("SdkLogRepository");
+                    repository.ConfigurationChanged -= OnConfigChanged;
+                    repository.ConfigurationChanged += OnConfigChanged;
 
                     // Install interception at level of IO layout
                     if (interceptor != null)
