@@ -61,7 +61,7 @@ namespace Renlavan.SDK.Services.Sdk.WindsorResolvers
             ((LiveOddsFeedProviderLivePlex)new_object).RegisterMessageDispatcher(m_container.Resolve<IMessageDispatcher>());
 
             // ReSharper disable once SuspiciousTypeConversion.Global - allowing the ALO feed to push messages downstream
-            errorManager.RegisterMessageDispatcher(m_container.Resolve<IMessageDispatcher>());
+            ((IErrorManager)errorManager).RegisterMessageDispatcher(m_container.Resolve<IMessageDispatcher>());
         }
     }
 }

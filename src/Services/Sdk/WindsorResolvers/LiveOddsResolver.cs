@@ -285,7 +285,7 @@ namespace Renlavan.SDK.Services.Sdk.WindsorResolvers
             // ReSharper disable once SuspiciousTypeConversion.Global - allowing an external feed to push messages downstream
             ((LiveOddsFeedProvider)new_object).RegisterMessageDispatcher(m_container.Resolve<IMessageDispatcher>());
             // ReSharper disable once SuspiciousTypeConversion.Global - allowing the ALO feed to push messages downstream
-            errorManager.RegisterMessageDispatcher(m_container.Resolve<IMessageDispatcher>());
+            ((IErrorManager)errorManager).RegisterMessageDispatcher(m_container.Resolve<IMessageDispatcher>());
         }
 
         /// <summary>
