@@ -65,6 +65,15 @@ namespace Renlavan.SDK.Tests
             queue.Dequeue();
             queue.Dequeue();
             Assert.Equal(new[] { "LOW REACHED", "HIGH REACHED", "LOW RETREATED", "NORMAL RETREATED" }, limits);
+
+            // producers that arrive while the HIGH handler runs still stop at the capacity
+            queue.OnLimits += (sender, args) => Thread.Sleep(args.Type == QueueLimitType.HIGH ? 300 : 0);
+            queue.Enqueue(Elt(Priority.LOW, 6));
+            queue.Enqueue(Elt(Priority.LOW, 7));
+            var producers = Enumerable.Range(0, 4).Select(i => new Thread(() => queue.Enqueue(Elt(Priority.LOW, i)))).ToList();
+            producers.ForEach(t => t.Start());
+            producers.ForEach(t => t.Join());
+            Assert.Equal(5, queue.Count);
         }
 
         [Fact]

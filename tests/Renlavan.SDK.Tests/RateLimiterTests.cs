@@ -79,6 +79,13 @@ namespace Renlavan.SDK.Tests
             // filling stops at the capacity, then the 26 is forwarded
             Assert.Equal(74, bucket.FillBucket(1000));
             Assert.Equal(new[] { 20, 25, 26 }, forwarded);
+
+            // a small item the tokens cover still waits behind a queued larger one
+            bucket.Dispatch(80);
+            bucket.Dispatch(5);
+            Assert.Equal(new[] { 20, 25, 26 }, forwarded);
+            Assert.Equal(0, bucket.FillBucket(11));
+            Assert.Equal(new[] { 20, 25, 26, 80, 5 }, forwarded);
         }
     }
 

@@ -48,6 +48,12 @@ namespace Renlavan.SDK.Tests
             dictionary.Add(new KeyValuePair<string, int>("k", 1));
             dictionary.Add(new KeyValuePair<string, int>("k", 2));
             Assert.Equal(new[] { new KeyValuePair<string, int>("k", 2) }, dictionary);
+            // the values are read as they were, so the dictionary may change during the loop
+            foreach (var value in dictionary.Values)
+            {
+                dictionary.Add("copy", value);
+            }
+            Assert.Equal(2, dictionary["copy"]);
 
             Assert.True(SpinWait.SpinUntil(() => dictionary.Count == 0, 3000));
             Assert.False(dictionary.ContainsKey("k"));

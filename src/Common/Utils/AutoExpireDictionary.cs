@@ -98,10 +98,8 @@ namespace Renlavan.SDK.Common.Utils
         {
             get
             {
-                // The inner value collection is returned directly, so it stays linked to the
-                // dictionary after the lock is released.
                 lock (m_dictionary)
-                    return m_dictionary.Values;
+                    return m_dictionary.Values.ToList();
             }
         }
 

@@ -111,19 +111,19 @@ namespace Renlavan.SDK.Services.PriorityQueue
 
 		public override void Enqueue(PriorityQueueElt elt)
 		{
-			// At capacity the item is dropped and counted in stats. No exception is thrown, so
-			// callers cannot tell it was dropped.
-			if (Count >= m_config.Common.QueueMaxCapacity)
-			{
-				m_sdk_logger.LogAlert(log4net.Core.Level.Warn, string.Format("Max queue capacity reached ({0}, {1}) - item ignored", Name, m_config.Common.QueueMaxCapacity), null);
-				m_queue_stats.ItemDropped();
-				return;
-			}
-
-			// Watermarks are compared against count + 1, the size once this item is in. Example:
-			// with high 100 and count 99, 100 >= 100 raises HIGH.
 			lock (m_limits_lock)
 			{
+				// At capacity the item is dropped and counted in stats. No exception is thrown, so
+				// callers cannot tell it was dropped.
+				if (Count >= m_config.Common.QueueMaxCapacity)
+				{
+					m_sdk_logger.LogAlert(log4net.Core.Level.Warn, string.Format("Max queue capacity reached ({0}, {1}) - item ignored", Name, m_config.Common.QueueMaxCapacity), null);
+					m_queue_stats.ItemDropped();
+					return;
+				}
+
+				// Watermarks are compared against count + 1, the size once this item is in. Example:
+				// with high 100 and count 99, 100 >= 100 raises HIGH.
 				int count = this.Count;
 				// High takes precedence. A queue that reaches high without having reached low sets
 				// only the high flag.
@@ -150,9 +150,9 @@ namespace Renlavan.SDK.Services.PriorityQueue
 						OnLimits(this, new Common.Interfaces.QueueLimitEventArgs(Name, Common.Interfaces.QueueLimitType.LOW, Common.Interfaces.QueueLimitAction.REACHED, Count, count + 1));
 					}
 				}
-			}
 
-			base.Enqueue(elt);
+				base.Enqueue(elt);
+			}
 		}
 
 		/// <summary>

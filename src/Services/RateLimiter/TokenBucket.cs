@@ -141,8 +141,8 @@ namespace Renlavan.SDK.Services.RateLimiter
         }
 
         /// <summary>
-        /// Forwards at once if the bucket holds enough tokens; otherwise queues the item and may
-        /// block the caller until a fill releases a slot.
+        /// Forwards at once if the bucket holds enough tokens and no item is queued; otherwise
+        /// queues the item and may block the caller until a fill releases a slot.
         /// </summary>
         public void Dispatch(T obj)
         {
@@ -158,7 +158,7 @@ namespace Renlavan.SDK.Services.RateLimiter
             lock (m_lock) // this encapsulates thread-safe code
             {
                 int bucket_size_before_send = m_bucket_size;
-                if (bucket_size_before_send >= byte_count)
+                if (bucket_size_before_send >= byte_count && m_overflow_queue.Count == 0)
                 {
                     if (m_forward_callback == null)
                     {
