@@ -113,9 +113,10 @@ namespace Renlavan.SDK.Services.PriorityQueue
 		{
 			lock (m_limits_lock)
 			{
+				int count = this.Count;
 				// At capacity the item is dropped and counted in stats. No exception is thrown, so
 				// callers cannot tell it was dropped.
-				if (Count >= m_config.Common.QueueMaxCapacity)
+				if (count >= m_config.Common.QueueMaxCapacity)
 				{
 					m_sdk_logger.LogAlert(log4net.Core.Level.Warn, string.Format("Max queue capacity reached ({0}, {1}) - item ignored", Name, m_config.Common.QueueMaxCapacity), null);
 					m_queue_stats.ItemDropped();
@@ -124,7 +125,6 @@ namespace Renlavan.SDK.Services.PriorityQueue
 
 				// Watermarks are compared against count + 1, the size once this item is in. Example:
 				// with high 100 and count 99, 100 >= 100 raises HIGH.
-				int count = this.Count;
 				// High takes precedence. A queue that reaches high without having reached low sets
 				// only the high flag.
 				if (count + 1 >= m_config.Common.QueueHighWatermark)
